@@ -8,7 +8,7 @@ command -v mono >/dev/null || need="$need mono-complete"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
 [ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need="$need libgdiplus"
 command -v gcc >/dev/null || need="$need gcc libc6-dev"
-ls /usr/lib/*/libsqlite3.so* >/dev/null 2>&1 || need="$need libsqlite3-0"
+command -v sqlite3 >/dev/null || need="$need sqlite3 libsqlite3-0"
 if [ -n "$need" ]; then
 	if [ "$(id -u)" = 0 ]; then
 		apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1

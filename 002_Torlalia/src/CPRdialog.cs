@@ -28,6 +28,7 @@ public partial class CPRDialog : System.Windows.Forms.Form
 	private bool errflag;
 	private PTConvDialog PTConvDlg;
 	private System.ComponentModel.IContainer components;
+	private PRVproc PgmData;
 	private System.Windows.Forms.HelpProvider helpProvider1;
 	public CPRDialog(PRVproc PgmData)
 	{
@@ -179,7 +180,7 @@ public partial class CPRDialog : System.Windows.Forms.Form
 			catch (Exception ex) {
 				// Unparseable input gets a default from vtempdef based on te. The box is refreshed
 				// to show it.
-				PgmData.vtempdef(ref PgmData.svar.ts, ref PgmData.eprvtempstr, PgmData.svar.te);
+				PgmData.vtempdef(out PgmData.svar.ts, out PgmData.eprvtempstr, PgmData.svar.te);
 				eCPRts.Text = PgmData.eprvtempstr;
 			}
 		}

@@ -16,6 +16,7 @@ namespace Torlalia
 		
 		// Required by the Windows Form Designer
 		private System.ComponentModel.IContainer components;
+		private TORLALIAData PgmData;
 		
 		public TextBox eCarnotts;
 		private Label lCarnotts;

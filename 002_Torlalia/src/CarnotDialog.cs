@@ -163,7 +163,7 @@ namespace Torlalia
 				}
 				catch
 				{
-					PgmData.vtempdef(ref PgmData.svar.tsc,ref PgmData.carvtempstr,PgmData.svar.te);
+					PgmData.vtempdef(out PgmData.svar.tsc,out PgmData.carvtempstr,PgmData.svar.te);
 					eCarnotts.Text=PgmData.carvtempstr;
 				}
 			}

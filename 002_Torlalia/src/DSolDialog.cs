@@ -10,6 +10,7 @@ namespace Torlalia
 	public partial class DSolDialog : Form
 	{
 		private IContainer components = null;
+		private Solproc PgmData;
 
 		public TextBox eDsoltc;
 		private Label lDsoltc;

@@ -29,6 +29,7 @@ using Torlalia.Properties;
 		private System.Windows.Forms.HelpProvider helpProvider1;
 
 		private System.ComponentModel.IContainer components;
+		private Solproc PgmData;
 		/// <summary>
 		/// Each validator sets this, and FormClosing reads it right after each call, so checking
 		/// stops at the first box that fails.
@@ -354,7 +355,7 @@ using Torlalia.Properties;
 				{
 					// Unparsable or empty text is not an error here. A default based on te
 					// replaces it and is shown in the box.
-					PgmData.vtempdef(ref PgmData.svar.ts , ref PgmData.solvtempstr , PgmData.svar.te);	// use default
+					PgmData.vtempdef(out PgmData.svar.ts , out PgmData.solvtempstr , PgmData.svar.te);	// use default
 					eDefrts.Text = PgmData.solvtempstr;
 				}
 			}

@@ -30,6 +30,7 @@ namespace Torlalia
         private Label lDisttlen;
         private Label lDisttod;
         private IContainer components;
+        private Distproc PgmData;
         private bool errflag;
 
         /// <summary>
@@ -293,7 +294,7 @@ namespace Torlalia
                 }
                 catch (Exception)
                 {
-                    this.PgmData.disttldef(ref this.PgmData.tl, ref this.PgmData.tlstr);
+                    this.PgmData.disttldef(out this.PgmData.tl, out this.PgmData.tlstr);
                     this.eDisttlen.Text = this.PgmData.tlstr;
                 }
             }

@@ -1,8 +1,6 @@
 #region Using directives
 
 using System;
-using StateProperties;
-using PerryUtils;
 using Torlalia.Properties;
 using System.Text;
 

@@ -10,6 +10,7 @@ namespace Torlalia
     {
         private Button Cancelbutton;
         private IContainer components;
+        private PRVproc PgmData;
         public TextBox eEDBVecap;
         public TextBox eEDBVpctb;
         public TextBox eEDBVref;

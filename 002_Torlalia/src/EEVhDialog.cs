@@ -14,6 +14,7 @@ namespace Torlalia
 		public partial class EEVhDialog : System.Windows.Forms.Form
         {
             private System.ComponentModel.IContainer components;
+            private Torlalia.TEVproc PgmData;
             // Add new controls after this line
 
             private Button Cancelbutton;

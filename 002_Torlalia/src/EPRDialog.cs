@@ -182,6 +182,7 @@ namespace Torlalia
 		}
 		
 		private System.ComponentModel.IContainer components;
+		private PRVproc PgmData;
 		private System.Windows.Forms.Label lPTConv;
 		public System.Windows.Forms.TextBox eEPRte;
 		private System.Windows.Forms.Label lEPRte;
@@ -408,7 +409,7 @@ namespace Torlalia
 			catch
 			{
 				// Unparsable input is replaced by a default that vtempdef derives from te.
-				PgmData.vtempdef (ref PgmData.svar.ts, ref PgmData.eprvtempstr, PgmData.svar.te);
+				PgmData.vtempdef (out PgmData.svar.ts, out PgmData.eprvtempstr, PgmData.svar.te);
 				eEPRts.Text = PgmData.eprvtempstr;
 			}
 		}

@@ -11,6 +11,7 @@ namespace Torlalia
 		private bool errflag;
 		private bool Secondary;
 		private IContainer components;
+		private Solproc PgmData;
 
 		public TextBox eLsoltl;
 

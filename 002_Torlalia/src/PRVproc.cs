@@ -48,8 +48,8 @@ namespace Torlalia
 		private int ind1hpc;
 		private int ind2hpc;
 		/// <summary>
-		/// Index of the valve paired with the selected one at minimum ambient. It may be reassigned
-		/// to j - 10 for 'F' and 'H' types.
+		/// Index of the valve paired with the selected one at minimum ambient. For 'F' and 'H' types
+		/// it is the smallest valve of the type that meets maxdpma there.
 		/// </summary>
 		private int indhpcma;
 		/// <summary>
@@ -149,8 +149,7 @@ namespace Torlalia
 
 		/// <summary>
 		/// Head-pressure valve table. hpctype selects the equation family ('L', 'A', 'O', 'F',
-		/// 'H'). 'F' entries sit at indices 6-9 and 'H' entries start at 10, which the j - 10
-		/// offset in minambcalc relies on.
+		/// 'H').
 		/// </summary>
 		public static HPCspec[] hvalve = new HPCspec[]
 		{
@@ -1199,7 +1198,7 @@ namespace Torlalia
 							if (num <= maxdpma && xtemp > 0.0)
 							{
 								hpcdpsma[i] = xtemp;
-								indhpcma = j - 10;
+								indhpcma = j;
 								break;
 							}
 						}
@@ -1218,7 +1217,7 @@ namespace Torlalia
 								if (num2 <= maxdpma && xtemp > 0.0)
 								{
 									hpcdpsma[i] = xtemp;
-									indhpcma = k - 10;
+									indhpcma = k;
 									break;
 								}
 							}

@@ -21,6 +21,7 @@ namespace Torlalia
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components;
+		private PRVproc PgmData;
         
 		/// <summary>
 		/// Constructor

@@ -754,7 +754,7 @@ namespace Torlalia
             else
                 ts = 0;
         }
-        public void ctempdef(out double tc, out String s, double te, double tl)
+        public void ctempdef(ref double tc, ref String s, double te, double tl)
         {
             switch (tunit)
             {
@@ -791,7 +791,7 @@ namespace Torlalia
             else
                 tc = 0;
         }
-        public void ltempdef(out double tl, out String s, double tc)
+        public void ltempdef(ref double tl, ref String s, double tc)
         {
             if (tc != 0)
                 s = String.Format("{0 :f0}", to_uc(tc - 2.777778));
@@ -821,11 +821,11 @@ namespace Torlalia
             else
                 tl = 0;
         }
-        public void ltempdef(out double tl, out String s)
+        public void ltempdef(ref double tl, ref String s)
         {
-            ltempdef(out tl, out s, 0);
+            ltempdef(ref tl, ref s, 0);
         }
-        public void dbvvsetdef(out double te, out String s)
+        public void dbvvsetdef(ref double te, ref String s)
         {
             switch (tunit)
             {
@@ -984,7 +984,7 @@ namespace Torlalia
             else
                 btemp = 0;
         }
-        public void postempdef(out double opsuper, out String s)
+        public void postempdef(ref double opsuper, ref String s)
         {
             switch (tunit)
             {
@@ -1282,8 +1282,9 @@ namespace Torlalia
         public static void cpystr(StringBuilder sb, String s, int index)
         {
             int i, j;
+            // Text that runs past the end of the line lengthens it.
             for (i = 0, j = index;  i < s.Length;  i++, j++)
-                sb[j] = s[i];
+                if (j < sb.Length) sb[j] = s[i]; else sb.Append(s[i]);
             for ( ; j < sb.Length; j++)
                 sb[j] = ' ';
         }

@@ -9,6 +9,7 @@ namespace Torlalia
     public partial class Preferences : Form
     {
         // Local Storage
+        private TEVproc PgmData;
         private ToolStripItem utilitiesCycleAnalysis;
 
         // Constructor

@@ -12,6 +12,7 @@ namespace Torlalia
     public partial class ReclDialog : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components;
+        private Torlalia.Solproc PgmData;
         public System.Windows.Forms.TextBox eRecltc;
         private System.Windows.Forms.Label lRecltc;
         public System.Windows.Forms.TextBox eReclscap;

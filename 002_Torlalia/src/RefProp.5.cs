@@ -98,7 +98,7 @@ namespace Torlalia
 			switch(this.refno)
 			{
 				case 4:
-					p=this.pvsthx4(t, type);
+					p=pvsthx4(t, type);
 					break;
 				case 11:
 				case 12:
@@ -142,7 +142,7 @@ namespace Torlalia
 					p=this.pvst134(t);
 					break;
 				case 717: //Ammonia
-					p = this.pvst717(t);
+					p = pvst717(t);
 					break;
 				default:
 					p=this.pvst_m(t);
@@ -246,7 +246,7 @@ namespace Torlalia
 					rho=this.rf13b1(t);
 					break;
 				case 717: //Ammonia
-					rho = this.rf_717(this.pvst717(t),t);
+					rho = rf_717(pvst717(t),t);
 					break;
 				default:
 					rho=this.rf_m(t);
@@ -308,12 +308,12 @@ namespace Torlalia
 			switch(this.refno)
 			{
 				case 4 :
-					p = this.pvsthx4(t, 0);
+					p = pvsthx4(t, 0);
 			
 					// hf is only computed when the liquid density is positive. If it is not, flag
 					// stays 0 and the result is forced to 0.
 					if ((r = this.rf_hx4(t)) > 0)
-					{	hf = this.hf_hx4(p, t, r);
+					{	hf = hf_hx4(p, t, r);
 						flag= 1;
 					}
 					break;
@@ -391,9 +391,9 @@ namespace Torlalia
 				case 134:
 					p=this.pvst134(t);
 					if((d=this.eos2_134(p, t))>0)
-					{	if((r = this.rf134(t))>0)
-						{	h98 = this.hg1_134(t, d);
-							hf = this.hf_134(p, t, d, r, h98);
+					{	if((r = rf134(t))>0)
+						{	h98 = hg1_134(t, d);
+							hf = hf_134(p, t, d, r, h98);
 							flag = 1;
 						}
 					}
@@ -409,11 +409,11 @@ namespace Torlalia
 					}
 					break;
 				case 717: //Ammonia
-					p=this.pvst717(t);
+					p=pvst717(t);
 					if((d=this.eos2_717(p, t))>0)
-					{	if((r = this.rf_717(p, t))>0)
-						{	h298 = this.hg1_717(t, d);
-							hf = this.hf_717(p, t, d, r, h298);
+					{	if((r = rf_717(p, t))>0)
+						{	h298 = hg1_717(t, d);
+							hf = hf_717(p, t, d, r, h298);
 							flag = 1;
 						}
 					}
@@ -746,7 +746,7 @@ namespace Torlalia
 						flag = 1;
 					break;
 				case 134:
-					if((vg = this.eos2_134(cpc, tc)) > 0 && (dg = this.rf134(tc)) > 0)
+					if((vg = this.eos2_134(cpc, tc)) > 0 && (dg = rf134(tc)) > 0)
 						flag = 1;
 					break;
 				case 131:
@@ -754,7 +754,7 @@ namespace Torlalia
 						flag = 1;
 					break;
 				case 717: //Ammonia
-					if((vg = this.eos2_717(cpc, tc)) > 0 && (dg = this.rf_717(cpc, tc)) > 0)
+					if((vg = this.eos2_717(cpc, tc)) > 0 && (dg = rf_717(cpc, tc)) > 0)
 						flag = 1;
 					break;
 				default:
@@ -849,7 +849,7 @@ namespace Torlalia
 						flag = 1;
 					break;
 				case 134:
-					if((dg = this.rf134(tc))>0)
+					if((dg = rf134(tc))>0)
 						flag = 1;
 					break;
 				case 131:
@@ -857,7 +857,7 @@ namespace Torlalia
 						flag = 1;
 					break;
 				case 717: //Ammonia
-					if((dg = this.rf_717(cpc, tc))>0)
+					if((dg = rf_717(cpc, tc))>0)
 						flag = 1;
 					break;
 				default:

@@ -1,5 +1,4 @@
 using System;
-using Constant;
 
 
 namespace Torlalia
@@ -9,7 +8,7 @@ namespace Torlalia
     /// , 建立與 XSteam.cs 相同介面
     /// 說明文件:第9頁
     /// </summary>
-    public class RefProp
+    public partial class RefProp
     {
         /// <summary> 少數基本自變數與相位代號</summary>
         public const  int

@@ -25,6 +25,7 @@ namespace Torlalia
 		public System.Windows.Forms.TextBox eTDPref;
 
 		private System.ComponentModel.IContainer components;
+		private Tpcproc PgmData;
 
 		private bool errflag;
 		/// <summary>

@@ -35,6 +35,7 @@ namespace Torlalia
       /// Required designer variable.
       /// </summary>
       private System.ComponentModel.IContainer components;
+      private CAproc PgmData;
       /// <summary>
       /// Holds the result of the most recent field check. Each check clears it first, so it
       /// reflects only the last field validated.
@@ -411,7 +412,7 @@ namespace Torlalia
             {
                 // Unparsable text is not treated as an error. vtempdef fills ts and its string
                 // using te, the box shows that default, and errflag stays false.
-                PgmData.vtempdef(ref((TORLALIAData)PgmData).svar.ts,ref((TORLALIAData)PgmData).casvtempstr,((TORLALIAData)PgmData).svar.te);
+                PgmData.vtempdef(out ((TORLALIAData)PgmData).svar.ts,out ((TORLALIAData)PgmData).casvtempstr,((TORLALIAData)PgmData).svar.te);
                 eSfcts.Text = ((TORLALIAData)PgmData).casvtempstr; 
             }
         }
@@ -452,7 +453,7 @@ namespace Torlalia
           if(string.IsNullOrEmpty(eSfcfsize.Text))eSfcfsize.Text = "?";
           errflag = false;
           ((TORLALIAData)PgmData).casstr = eSfcfsize.Text;
-          if(!PgmData.casinp((byte)4))
+          if(!PgmData.casinp(PgmData.catype))
           {
             MessageBox.Show(this, Properties.Resources.ERR_CASIZE + PgmData.cass(),
                 Properties.Resources.ERR_CAPTION,MessageBoxButtons.OK,MessageBoxIcon.Error);

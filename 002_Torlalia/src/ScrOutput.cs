@@ -52,17 +52,18 @@ namespace Torlalia
 				rtb.Controls.Add (lb);
 				lb.Font = new System.Drawing.Font ("Courier New", 8.25f);
 				lb.Width = rtb.Width;
-				// Places the list just below the text, one measured line per ScreenOut entry. For
-				// example, 12 lines at height 13 give Top 156.
-				lb.Top = PgmData.ScreenOut.Count * TextRenderer.MeasureText (" ", rtb.Font).Height;
+				// Places the list just below the text, one line of the text's font per ScreenOut
+				// entry. For example, 12 lines at height 14 give Top 168.
+				lb.Top = PgmData.ScreenOut.Count * rtb.Font.Height;
 				lb.Height = rtb.Height - lb.Top;
 				lb.Cursor = Cursors.Default;
 				svctab.setClickEvents();
 				foreach (string s in PgmData.ListBoxOut)
 					lb.Items.Add (s);
-				// lbSelIndex is one-based. 0 leaves the list unselected.
-				if (PgmData.lbSelIndex > 0)
-					lb.SelectedIndex = PgmData.lbSelIndex - 1;
+				// lbSelIndex is the zero-based row the routine preselected. -1 leaves the list
+				// unselected.
+				if (PgmData.lbSelIndex >= 0)
+					lb.SelectedIndex = PgmData.lbSelIndex;
 			}
 		}
 

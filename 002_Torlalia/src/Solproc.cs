@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Refprop12;
 using Torlalia.Properties;
 
 namespace Torlalia
@@ -123,9 +122,8 @@ namespace Torlalia
         {
             float a, b, c, d;
 
-            // The a and b coefficients always come from svcsolvalve or solvalve, even when c and d
-            // come from the reclaim, defrost or regulator tables. So j must also be a valid index
-            // into solvalve.
+            // The a and b coefficients come from svcsolvalve or solvalve; only the suction mode,
+            // whose valves are in those tables, uses them.
             if (svctype)
             {
                 b = svcsolvalve[j].arcoef;
@@ -170,9 +168,9 @@ namespace Torlalia
 
             double e;
 
-            // Suction and defrost flow is vapor, so the drop is limited to the critical drop. Past
-            // that point, more drop adds no capacity.
-            if ((solptype == 2) || (solptype == 5))
+            // Suction flow is vapor, so the drop is limited to the critical drop. Past that point,
+            // more drop adds no capacity.
+            if (solptype == 2)
             {
                 dpcrit = PRVproc.dpcriteqn(a, b, (float)tpress, (float)kratio);
                 double q, s;
@@ -2735,7 +2733,7 @@ namespace Torlalia
                 novlv = nosol;
             }
 
-            solst = (rpin.Refno != 717) ? 0 : (nosol - nosol717);
+            solst = (rpin.Refno != 717 || solptype > 3) ? 0 : (nosol - nosol717);
             tsvol = Units.lmol_ft3lb(tvol, rpin.Molwt);
 
             if (autoflag)

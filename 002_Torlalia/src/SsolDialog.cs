@@ -8,6 +8,7 @@ namespace Torlalia
 	public partial class SSolDialog : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components;
+		private Solproc PgmData;
 		public System.Windows.Forms.TextBox eSsollcap;
 		private System.Windows.Forms.Label lSsollcap;
 		public System.Windows.Forms.TextBox eSsolvsize;
@@ -325,7 +326,7 @@ namespace Torlalia
 				// Unparsable text is not an error here. Instead a default derived from svar.te
 				// replaces it, and the field shows that default. Only a parsed value below te is
 				// rejected.
-				PgmData.vtempdef(ref PgmData.svar.ts, ref PgmData.solvtempstr, PgmData.svar.te);
+				PgmData.vtempdef(out PgmData.svar.ts, out PgmData.solvtempstr, PgmData.svar.te);
 				eSsolts.Text = PgmData.solvtempstr;
 			}
 		}

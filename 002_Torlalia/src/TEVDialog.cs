@@ -14,6 +14,7 @@ namespace Torlalia
 		private bool errflag;
 
 		private System.ComponentModel.IContainer components;
+		private TEVproc PgmData;
 		public System.Windows.Forms.TextBox eTEVvtype;
 		private System.Windows.Forms.Label lTEVvtype;
 		public System.Windows.Forms.TextBox eTEVtc;

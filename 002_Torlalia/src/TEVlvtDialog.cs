@@ -8,6 +8,7 @@ using Microsoft.Win32;
 namespace Torlalia {
 	public partial class TEVlvtDialog : System.Windows.Forms.Form {
 		private System.ComponentModel.IContainer components;
+		private TEVproc PgmData;
 		public System.Windows.Forms.TextBox eTEVlvttc;
 		private System.Windows.Forms.Label lTEVlvttc;
 		public System.Windows.Forms.TextBox eTEVlvttl;

@@ -394,6 +394,7 @@ namespace Torlalia
     #region Private Members
 
     private System.ComponentModel.IContainer components;
+    private TEVproc PgmData;
     public TextBox eTEVpncap;
     private Label lTEVpncap;
     public TextBox eTEVpvtype;

@@ -472,6 +472,8 @@ namespace Torlalia
 
         public void trevmain()
         {
+            // The bypass setpoint is kept (and saved) as the text the user gave.
+            trevbtemp = ti_uc(inpchk(trevbtempstr));
             fr = NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap);
             // For eunit 7, the system capacity is used directly as the flow.
             if (eunit == 7) fr = scap;

@@ -222,7 +222,7 @@ namespace Torlalia {
                         // The listed types size each unit from its own bfvalve entry. All other
                         // types in this group give every unit the sizes of bfvalve[2].
                         if( (this.intvtype == 11) || (this.intvtype == TV_BF_E) ||
-                            (this.intvtype == TV_BF_E) || (this.intvtype == 19) ||
+                            (this.intvtype == TV_BG_E) || (this.intvtype == 19) ||
                             (this.intvtype == TV_BQ) || (this.intvtype == TV_BQ_E)
                             ) {
                             if (tvalve[kk].csize == null) tvalve[kk].csize = new int[2];

@@ -338,11 +338,11 @@ namespace Torlalia
                         {
                             // Entries start at bbivalve[2], and the variant column is fixed at 1
                             // rather than indv, so the selected variant has no effect on these
-                            // rows. bbivalve needs at least norc + 2 entries. icoef records the
-                            // bbivalve index k + 2.
+                            // rows. bbivalve needs at least norc + 2 entries. icoef is the RC row
+                            // k, as rccap is read by it.
                             tvalve[k].vnum = bbivalve[k + 2].vnum[1];
                             tvalve[k].vtype = TV_RC;
-                            tvalve[k].icoef = k + 2;
+                            tvalve[k].icoef = k;
                             tvalve[k].vcstr = bbivalve[k + 2].vcstr[1];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
                             tvalve[k].csize[0] = bbivalve[k + 2].insize;
@@ -730,6 +730,7 @@ namespace Torlalia
                     case 15:
                         for (k = 0; k < nomc; k++)
                         {
+                            tvalve[k].vnum = mcvalve[k].vnum;
                             tvalve[k].vtype = TV_EMC;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = mcvalve[k].vccode;
@@ -904,9 +905,7 @@ namespace Torlalia
                     case 21:
                         for (k = 0; k < norc; k++)
                         {
-                            // This uses the same bbivalve offset of 2 and fixed column 1 as case
-                            // 8, but icoef stores the row index k, which is two below the bbivalve
-                            // entry actually read.
+                            // Same bbivalve offset of 2, fixed column 1 and icoef k as case 8.
                             tvalve[k].vnum = bbivalve[k + 2].vnum[1];
                             tvalve[k].vtype = TV_RC;
                             tvalve[k].icoef = k;
@@ -977,6 +976,7 @@ namespace Torlalia
                     case 23:
                         for (k = 0; k < nomc; k++)
                         {
+                            tvalve[k].vnum = mcvalve[k].vnum;
                             tvalve[k].vtype = TV_MC;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = mcvalve[k].vccode;

@@ -343,11 +343,11 @@ namespace Torlalia
             double tdp = 40.0;    /* assume this is tevd initial guess */
 
             // Distributor-type valves read their equivalent nozzle from dvalve; all others read it
-            // from avalve.
+            // from avalve, each at the valve's row in its own family (icoef).
             if (tvalve[indvnc].vtype == TV_D || tvalve[indvnc].vtype == TV_D_E)
-                nid = dvalve[indvnc].equivnoz;
+                nid = dvalve[tvalve[indvnc].icoef].equivnoz;
             else
-                nid = avalve[indvnc].equivnoz;
+                nid = avalve[tvalve[indvnc].icoef].equivnoz;
 
             if (nid != 0.0)
             {

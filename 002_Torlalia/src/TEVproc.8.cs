@@ -17,6 +17,9 @@ namespace Torlalia
                 int j = tvalve[i].icoef;
                 int it;
                 int vtype = tvalve[i].vtype;
+                // An _E type reads the index array of its standard type.
+                if (vtype >= TV_BI_E && vtype <= TV_PHC_E)
+                    vtype -= TV_BI_E;
                 switch (vtype)
                 {
                     case 0:

@@ -160,8 +160,10 @@ namespace Torlalia
 		private double frdspr;
 		private bool sertype;
 		private bool esxtype;
-		public bool platform;
-		public bool parkertev;
+		// The valve family and the program-selection type follow the TEV preferences that
+		// Preferences/TEVTypeDialog set: TEVrefn 2 is the platform family, 3 the other family.
+		public bool platform { get { return TEVrefn == 2; } }
+		public bool parkertev { get { return TEVrefn == 3; } }
 		private int ctable;
 		private int nocap;
 		private int indvnc;
@@ -172,7 +174,18 @@ namespace Torlalia
 		private int intvtype;
 		private int bp;
 		private int pctbase;
-		public int ttype;
+		// TEVconn (1 OEM, 2 ODF, 3 ODFS, 4 SAE, 5 FLG), TEVapp (1 AC, 2 Q, 3 REF, 4 G) and TEVfeatures
+		// (1 none, 2 BP, 3 F, 4 BP+F, 5 CV, 6 BP+CV, 7 MC) name one of OEM_AC..SAE_BP_REF_F in order;
+		// FLG takes no application or features, and a combination with no type gives 0.
+		private static readonly int[] tevprefs = { 111, 115, 112, 116, 131, 221, 222, 216, 233, 234,
+			341, 321, 342, 322, 337, 334, 441, 421, 442, 422, 416, 433, 437, 434 };
+		public int ttype {
+			get {
+				if (TEVconn == 5)
+					return FLG;
+				return Array.IndexOf (tevprefs, TEVconn * 100 + TEVapp * 10 + TEVfeatures) + 1;
+			}
+		}
 		private double ldensity;
 		private double stddensity;
 		private double tevdensity;
@@ -540,8 +553,9 @@ namespace Torlalia
 		}
 
 		/// <summary>
-		/// Sets the P1 charge for the R22 and R410A groups; any other refrigerant gets false and
-		/// leaves tcharge and ctable unchanged.
+		/// Sets the P1 charge and its rating table (the R22 steps, as etempchk gives ctable 1) for
+		/// the R22 and R410A groups; any other refrigerant gets false and leaves tcharge and ctable
+		/// unchanged.
 		/// </summary>
 		public bool p1chk () {
 			bool flag = true;
@@ -557,6 +571,11 @@ namespace Torlalia
 				ctable = 1;
 			} else {
 				flag = false;
+			}
+
+			if (flag) {
+				nortemp = r22stemp.GetLength (0);
+				rtemp = r22stemp;
 			}
 
 			return flag;

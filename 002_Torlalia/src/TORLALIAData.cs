@@ -34,7 +34,7 @@ namespace Torlalia
         public int lbSelIndex;
         /// <summary>
         /// The numeric fields from here down are not saved to the project file; only their string
-        /// forms and the unit strings are, so they must be recomputed after a file is opened.
+        /// forms and the unit codes are, so they must be recomputed after a file is opened.
         /// </summary>
         public double hhxltemp;
         public double dpd;

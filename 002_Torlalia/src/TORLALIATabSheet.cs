@@ -13,6 +13,7 @@ namespace Torlalia
     {
         System.Windows.Forms.ListBox lb;
         System.Windows.Forms.TabControl tabControl;
+        TEVproc PgmData;
 
         public TORLALIATabSheet(System.Windows.Forms.TabControl tabControl, TEVproc PgmData)
         {

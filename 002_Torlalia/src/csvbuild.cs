@@ -523,9 +523,8 @@ namespace Torlalia {
         public  double cph; 
     };
     /// <summary>
-    /// This struct is written with XmlSerializer, so only public fields of a serializable type
-    /// round-trip; renaming or removing a field stops older saved files from filling it, and fields
-    /// missing from a file keep their default value.
+    /// The project file: FileUtils writes this struct with BinaryFormatter, which records the field
+    /// names, so renaming or removing a field stops older saved files from loading into it.
     /// </summary>
     [Serializable]
     public struct TORLALIAFileData

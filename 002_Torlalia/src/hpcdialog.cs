@@ -7,6 +7,7 @@ namespace Torlalia
 	public partial class HPCDialog : Form
 	{
 		private System.ComponentModel.IContainer components = null;
+		private PRVproc PgmData;
 		private Label lPTConv;
 		public TextBox eHPCtc;
 		private Label lHPCtc;
@@ -438,7 +439,7 @@ namespace Torlalia
 				}
 				catch
 				{
-					PgmData.hpctempdef(ref PgmData.hstemp, ref PgmData.hstempstr, PgmData.svar.tc);
+					PgmData.hpctempdef(out PgmData.hstemp, out PgmData.hstempstr, PgmData.svar.tc);
 					eHPCvset.Text = PgmData.hstempstr;
 				}
 			}
@@ -467,7 +468,7 @@ namespace Torlalia
 				}
 				catch
 				{
-					PgmData.mintempdef(ref PgmData.minamb, ref PgmData.minambstr, PgmData.hstemp);
+					PgmData.mintempdef(out PgmData.minamb, out PgmData.minambstr, PgmData.hstemp);
 					eHPCmamb.Text = PgmData.minambstr;
 				}
 			}

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Torlalia.Tests
+{
+	public class NistTests
+	{
+		// The build copies the refprop.dll stand-in (stubs/nist) into the "nist" folder beside Svd.dll.
+		static string StandIn
+		{
+			get { return Path.Combine(Path.GetDirectoryName(typeof(RefProp).Assembly.Location), "nist"); }
+		}
+
+		[Fact]
+		public void DllinitLoadsTheLibraryAndNistRoutinesComputeR134a()
+		{
+			Environment.SetEnvironmentVariable("RPPrefix", StandIn);
+			Assert.Equal(0, RefProp.DLLinit());
+			var d = new TEVproc();
+			d.svar = new SysVars();
+			d.NISTcalcs = true;
+			d.rpin = new RefProp(d);
+			Assert.True(d.rpin.allref("R-134a") > 0);
+			// Saturation pressure at 0 °C: 292.803 kPa (../shared/reference/saturation.csv).
+			Assert.InRange(Units.mpa_kpa(d.rpin.NISTpvst(273.15)) / 292.803, 0.95, 1.05);
+		}
+
+		[Fact]
+		public void FluidPropertyCallsConvertUnitsAndReturnTheLibraryMessage()
+		{
+			Environment.SetEnvironmentVariable("RPPrefix", StandIn);
+			Assert.Equal(0, RefProp.DLLinit());
+			var d = new TEVproc();
+			d.rpin = new RefProp(d);
+			// Saturated liquid at 0 °C in the "SI with C" set: pressure in MPa, enthalpy in kJ/kg.
+			Assert.InRange((double)d.rpin.Pressure("R-134a", "TLIQ", "SI with C", 0.0, null), 0.278, 0.307);
+			Assert.InRange((double)d.rpin.Enthalpy("R-134a", "TLIQ", "SI with C", 0.0, null), 199.0, 201.0);
+			Assert.Contains("stand-in", (string)d.rpin.Pressure("R-999", "TP", "SI", 300.0, 0.1));
+		}
+
+		[Fact]
+		public void DllinitWithoutTheLibraryReturnsOne()
+		{
+			string empty = Path.Combine(Path.GetTempPath(), "torlalia-no-refprop");
+			Directory.CreateDirectory(empty);
+			Environment.SetEnvironmentVariable("RPPrefix", empty);
+			Assert.Equal(1, RefProp.DLLinit());
+		}
+	}
+}
