@@ -201,5 +201,33 @@ namespace Torlalia.Tests
 			File.Delete(file);
 			w.Close();
 		}
+
+		// Use NIST in Preferences (with the stand-in found) enables the cycle analysis, whose OK adds
+		// the cycle output with its COP.
+		[Fact]
+		public void UseNistEnablesCycleAnalysisThatAddsCycleOutput()
+		{
+			Environment.SetEnvironmentVariable("RPPrefix", Path.Combine(Path.GetDirectoryName(typeof(RefProp).Assembly.Location), "nist"));
+			var w = Window();
+			try
+			{
+				Assert.False(w.utilitiesCycleAnalysis.Enabled);
+				Click(Item(w, "&Utilities", "Preferences"), p =>
+				{
+					typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Find(p, "UseNISTcb"), new object[] { EventArgs.Empty });
+					Cancel(p);
+				});
+				Assert.True(w.utilitiesCycleAnalysis.Enabled);
+				Click(w.utilitiesCycleAnalysis, OK("eCarnotref=134a;eCarnotte=20;eCarnotts=30;eCarnottc=100;eCarnottl=90;eCarnotie=0.7"));
+				Assert.Equal(2, w.tabControl.TabCount);
+				string cop = w.PgmData.ScreenOut.Cast<string>().Last(l => l.Contains(Resources.IDTDP_COP));
+				Assert.InRange(double.Parse(cop.Substring(cop.IndexOf(Resources.IDTDP_COP) + Resources.IDTDP_COP.Length)), 2.0, 6.0);
+			}
+			finally
+			{
+				RefProp.DLLend();
+				w.Close();
+			}
+		}
 	}
 }

@@ -40,6 +40,17 @@ namespace Torlalia.Tests
 		}
 
 		[Fact]
+		public void ComObjectAnswersPropertyCallsThroughNist()
+		{
+			Environment.SetEnvironmentVariable("RPPrefix", StandIn);
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.True(o.SetNIST());
+			// 292.803 kPa at 32 F is 27.8 psig; 5 % of the absolute pressure either way.
+			Assert.InRange(o.RefPropT("134a", 32, "P"), 25.7, 29.9);
+			RefProp.DLLend();
+		}
+
+		[Fact]
 		public void DllinitWithoutTheLibraryReturnsOne()
 		{
 			string empty = Path.Combine(Path.GetTempPath(), "torlalia-no-refprop");
