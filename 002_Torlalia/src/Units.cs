@@ -36,7 +36,7 @@ public const double BTUit_J = 1055.05585262;
 public const double CALit_J = 4.1868;
 public const double FTLB_J = 1.3558179483314003;
 public const double BTUitLB_KJKG = 2.326;
-public const double CALitGM_KJKG = 2.326;
+public const double CALitGM_KJKG = 4.1868;
 public const double BTUitLBR_KJKGK = 4.1868;
 public const double CALitGMK_KJKGK = 4.1868;
 public const double LBF_N = 4.4482216152605;
@@ -473,12 +473,12 @@ public static double jmol_blb(double h, double mw)
  
 public static double calgm_jmol(double h, double mw)
 {
-	return (h * mw * BTUitLB_KJKG);
+	return (h * mw * CALitGM_KJKG);
 	}	// end of calgm_jmol
  
 public static double jmol_calgm(double h, double mw)
 {
-	return (h / (mw * BTUitLB_KJKG));
+	return (h / (mw * CALitGM_KJKG));
 	}	// end of jmol_calgm
  
 public static double jgm_jmol(double h, double mw)

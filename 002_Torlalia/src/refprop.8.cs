@@ -70,7 +70,7 @@ namespace Torlalia {
 						// component, x1 = (0.5/M1) / (0.5/M1 + 0.5/M2). With M1 = 52 and M2 = 120
 						// this gives x1 of about 0.70.
 						double x1 = .5 / f2.MW / (.5 / f2.MW + .5 / f125.MW);
-						m = mfmix (x1, f2.rf_50 (t), f125.rf_50 (t), rf_50 (t), 
+						m = mfmix (x1, f2.rf (t), f125.rf (t), rf (t), 
 							f2.mf (t), f125.mf (t));
 					}
 					break;
@@ -108,7 +108,7 @@ namespace Torlalia {
 						RefProp f2 = new RefProp ("125", PgmData);
 						RefProp f125 = new RefProp ("143a", PgmData);
 						double x1 = .5 / f2.MW / (.5 / f2.MW + .5 / f125.MW);
-						m = mfmix (x1, f2.rf_50 (t), f125.rf_50 (t), rf_50 (t), 
+						m = mfmix (x1, f2.rf (t), f125.rf (t), rf (t), 
 							f2.mf (t), f125.mf (t));
 					}
 					break;
@@ -556,7 +556,7 @@ namespace Torlalia {
 					break;
 				case 39:
 					if ((t >= 253) && (t < 424))
-						m = 1.11 + .0367 * tc;
+						m = 11.1 + .0367 * tc;
 					break;
 				case 50:
 					break;
@@ -564,7 +564,7 @@ namespace Torlalia {
 					break;
 				case 52:
 					if ((t >= 253) && (t < 424))
-						m = 1.09 + .0365 * tc;
+						m = 10.9 + .0365 * tc;
 					break;
 				case 56:
 					break;
@@ -584,7 +584,7 @@ namespace Torlalia {
 					break;
 				case 66:
 					if ((t >= 253) && (t < 424))
-						m = 1.12 + .037 * tc;
+						m = 11.2 + .037 * tc;
 					break;
 				case 80:
 					if ((t >= 253) && (t < 424))

@@ -34,5 +34,15 @@ namespace Torlalia.Tests
 			Assert.InRange(d.rpin.frm(10.0) / 13.925, 0.95, 1.05);
 			Assert.InRange(Units.mpa_kpa(d.svar.pe) / 300.192, 0.97, 1.03);
 		}
+
+		// Dilute vapour viscosity (mPa s) at 0 °C: R-513A 11.057 uPa s in ../shared/reference; the
+		// blend correlations are written in uPa s like the others, so a lost digit shows here.
+		[Fact]
+		public void VapourViscosityOfTheBlendCorrelationsMatchesTheReference()
+		{
+			var d = new TEVproc();
+			d.svar = new SysVars();
+			Assert.InRange(new RefProp("513A", d).mg0(273.15) / 0.011057, 0.95, 1.05);
+		}
 	}
 }

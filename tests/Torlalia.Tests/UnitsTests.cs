@@ -24,6 +24,14 @@ namespace Torlalia.Tests
 		}
 
 		[Fact]
+		public void EnthalpyConversionsUseTheirOwnUnit()
+		{
+			// 1 Btu/lb is 2.326 J/g and 1 cal/g is 4.1868 J/g; at 100 g/mol, J/mol is 100 times that.
+			Assert.Equal(1.0, Units.jmol_blb(232.6, 100.0), 9);
+			Assert.Equal(1.0, Units.jmol_calgm(418.68, 100.0), 9);
+		}
+
+		[Fact]
 		public void CapacityConversionsRoundTrip()
 		{
 			Assert.Equal(3.5168528420666667, Units.ton_kw(1.0), 9);
