@@ -281,8 +281,6 @@ namespace Torlalia
 					tok = Properties.Resources.IDCAS_SFFDATA;
 					break;
 			}
-			ScreenOut.Clear();
-			ListBoxOut.Clear();
 			ScreenOut.Add(string.Empty);
 			ScreenOut.Add(PgmUtils.fmtstr(null, tok, 40, 16));
 			if (NISTcalcs)
