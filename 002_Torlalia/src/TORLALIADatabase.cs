@@ -41,6 +41,12 @@ namespace Torlalia
         {
             InitializeComponent();
 
+            // Each family's rows start at the first record. The list is rewound when a family
+            // button is checked, before its Click handler swaps DataSource: Mono's CurrencyManager
+            // would otherwise read the old position against the new rows.
+            foreach (RadioButton rb in ProdCatgb.Controls)
+                rb.CheckedChanged += delegate { this.bindingSource1.MoveFirst(); };
+
             //Check for SQL Server Compact 4.0 availability
             if (!SQLCE40Installed() && !SQLCE40Contained())
                 throw new Exception("SQL Server Compact Edition 4.0 Is required to view BRAVERO Product Database. " + GetCEByCpuArch());

@@ -100,15 +100,12 @@ namespace Torlalia
         private void TORLALIATabSheet_SizeChanged(object sender, EventArgs e)
         {
         // resize listbox from OnResize event code
-        TabPage tpg;
         TORLALIATabSheet tabSheet;
         RichTextBox memo;
         ListBox lb;
 
-            tpg = tabControl.SelectedTab;
-            // This acts on the currently selected tab, not necessarily on this instance, and
-            // expects that page's first control to be an TORLALIATabSheet.
-            tabSheet = (TORLALIATabSheet)tpg.Controls[0];
+            // Each sheet resizes its own list, whichever tab is selected.
+            tabSheet = (TORLALIATabSheet)sender;
             // More than one control means the text area and the panel are both present.
             if (tabSheet.Controls.Count > 1)
             {

@@ -270,7 +270,14 @@ namespace Torlalia
 				printLines = CurrentText().Lines;
 				printLine = 0;
 				doc.PrintPage += new PrintPageEventHandler(doc_PrintPage);
-				doc.Print();
+				try
+				{
+					doc.Print();
+				}
+				catch (InvalidPrinterException ex)
+				{
+					MessageBox.Show(this, ex.Message, Resources.ERR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 		}
 

@@ -79,8 +79,13 @@ namespace Torlalia.Tests
 				seen.Add("all " + rows.Count);
 				if (rows.Count > 0)
 				{
+					// From the last record, as the user leaves it before picking a family.
+					rows.MoveLast();
 					((RadioButton)f.Controls.Find("TEVsrb", true)[0]).PerformClick();
 					seen.Add("TEV " + rows.Count);
+					seen.Add("position " + rows.Position);
+					rows.MoveLast();
+					rows.MoveFirst();
 					seen.Add(f.Controls.OfType<RichTextBox>().First().Text);
 					seen.Add("picture " + f.Controls.OfType<PictureBox>().First().Image.Size);
 				}
@@ -106,6 +111,7 @@ namespace Torlalia.Tests
 			string[] seen = RunProgram();
 			int all = Count(seen, "all"), tev = Count(seen, "TEV");
 			Assert.True(tev > 0 && tev < all, string.Join("\n", seen));
+			Assert.Equal(0, Count(seen, "position"));
 			Assert.Contains(seen, s => s.StartsWith("Thermostatic expansion valve"));
 			// The row's JPEG, not the blank 300 by 300 bitmap that the form shows for no picture.
 			Assert.DoesNotContain("picture {Width=300, Height=300}", seen);

@@ -152,6 +152,24 @@ namespace Torlalia.Tests
 			w.Close();
 		}
 
+		// Each output sheet resizes its own list, also while the Memo tab is selected.
+		[Fact]
+		public void ResizeWithMemoSelectedKeepsEachListFillingItsTab()
+		{
+			var w = Window();
+			Click(Item(w, "&Selections", Resources.IDHINT_LSOL), OK(LSol));
+			Click(Item(w, "&Selections", Resources.IDHINT_LSOL), OK(LSol));
+			w.tabControl.SelectedIndex = 0;
+			w.Width += 120;
+			Application.DoEvents();
+			foreach (TabPage page in w.tabControl.TabPages.Cast<TabPage>().Skip(1))
+			{
+				Control text = page.Controls[0].Controls[0];
+				Assert.Equal(text.Width, text.Controls[0].Width);
+			}
+			w.Close();
+		}
+
 		[Fact]
 		public void BadFieldShowsMessageAndKeepsDialog()
 		{
