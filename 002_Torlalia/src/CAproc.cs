@@ -355,6 +355,8 @@ namespace Torlalia
 				ListBoxOut.Add(s);
 				k++;
 			}
+			if (ind1cas < 0)
+				ListBoxOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDTEV_DNR, 40, 16));
 			if (flag)
 			{
 				ListBoxOut.Add("");

@@ -159,10 +159,10 @@ namespace Torlalia
 			new HPCspec('O', 10, 4, false, 1.218f, 0.03185f, -0.021805f, 0.30462f, 0.89502f, 0.46577f, 1.93132f, 0.135f, 69f, 0f, 0f, 0.008193f, -0.1639f, 0f),
 			new HPCspec('L', 5, 4, true, 0f, 0.005566f, -0.010073f, 0.839868f, 0.832391f, 0.500456f, 1.384481f, 0.05f, 0f, 0f, 0f, 0f, 0f, 0.5f),
 			new HPCspec('L', 10, 10, false, 0f, 0.025888f, -0.072528f, 1.34056f, 0.89764f, 0.473586f, 1.71585f, 0.07f, 0f, 0f, 0f, 0f, 0f, 0.5f),
-			new HPCspec('F', 3, 9, false, 0.375f, 0f, 0f, 0f, 0f, 0f, 0.37f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
-			new HPCspec('F', 5, 9, false, 0.625f, 0f, 0f, 0f, 0f, 0f, 1.02f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
-			new HPCspec('F', 7, 9, false, 0.875f, 0f, 0f, 0f, 0f, 0f, 2.48f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
-			new HPCspec('F', 9, 9, false, 1.125f, 0f, 0f, 0f, 0f, 0f, 3.49f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
+			new HPCspec('F', 3, 9, false, 0.375f, 0.37f, 0f, 0f, 0f, 0f, 0.37f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
+			new HPCspec('F', 5, 9, false, 0.625f, 1.02f, 0f, 0f, 0f, 0f, 1.02f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
+			new HPCspec('F', 7, 9, false, 0.875f, 2.48f, 0f, 0f, 0f, 0f, 2.48f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
+			new HPCspec('F', 9, 9, false, 1.125f, 3.49f, 0f, 0f, 0f, 0f, 3.49f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
 			new HPCspec('H', 3, 8, false, 0.375f, 1.5f, 0f, 0f, 0f, 0f, 1.5f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
 			new HPCspec('H', 5, 8, false, 0.625f, 3.3f, 0f, 0f, 0f, 0f, 3.3f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
 			new HPCspec('H', 7, 8, false, 0.875f, 5.1f, 0f, 0f, 0f, 0f, 5.1f, 0f, 0f, 0f, 0f, 0f, 0f, 0f),
@@ -1571,11 +1571,11 @@ namespace Torlalia
 				}
 			}
 			lbSelIndex = -1;
-			// The first acceptable valve is preselected. Without a '?', the first row in the
-			// user's range that meets both drop limits is chosen.
+			// The first acceptable valve, the last row listed for '?', is preselected. Without a
+			// '?', the first row in the user's range that meets both drop limits is chosen.
 			if (hpcstr[0] == '?' && maxdp > hpcdps[ind1hpc] && hpcdps[ind1hpc] > 0.0 && maxdpma > hpcdpsma[ind1hpc])
 			{
-				lbSelIndex = 0;
+				lbSelIndex = ListBoxOut.Count - 1;
 			}
 			else
 			{

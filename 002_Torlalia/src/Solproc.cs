@@ -146,6 +146,11 @@ namespace Torlalia
                     c = defrvalve[j].rhocoef;
                     d = defrvalve[j].logwint;
                 }
+                else if (solptype == 8)	// Secondary coolant valve
+                {
+                    c = scoolvalve[j].rhocoef;
+                    d = scoolvalve[j].logwint;
+                }
                 else if (solptype == 7) //Discharge pressure regulator
                 {
                     if (ldrtype)//H-D fitting
@@ -2183,10 +2188,10 @@ namespace Torlalia
                         dp = scoolvalve[j].directacting ? 0.0f : 1.0f;
                     }
 
-                    s = PgmUtils.fmtstr(null, scooldesgn(j), 14, 16);
+                    s = PgmUtils.fmtstr(null, svctype ? soldesgn(j) : scooldesgn(j), 14, 16);
                     s = PgmUtils.fmtstr(s, scoolfitting(j), 37, 16);
 
-                    switch (scoolvalve[j].coilsize)
+                    switch (svctype ? svcsolvalve[j].coilsize : scoolvalve[j].coilsize)
                     {
                         case 1:
                             tok = "MKC-1";
@@ -2232,7 +2237,7 @@ namespace Torlalia
                         tok = string.Format("{0,4:d}", soldata[i].solload);
                         intLoad = Convert.ToInt16(tok);
 
-                        if (scoolvalve[j].solobsolete) tok += Resources.isObsolete;
+                        if (svctype ? svcsolvalve[j].solobsolete : scoolvalve[j].solobsolete) tok += Resources.isObsolete;
 
                         s = PgmUtils.fmtstr(s, tok, 72, 16);
                         

@@ -389,7 +389,7 @@ namespace Torlalia
                             err = true;
                             break;
                     }
-                    vc = vc.Substring(0, si - 1);
+                    vc = vc.Substring(0, si);
                 }
                 catch
                 {
@@ -397,7 +397,7 @@ namespace Torlalia
                 }
             }
 
-            if (!err)
+            if (!err && vc.Length > 0)
             {
                 // This overload receives both checkers, so the designation can be resolved either
                 // numerically or by string.

@@ -79,6 +79,21 @@ namespace Torlalia.Tests
 			AssertRows(d, new[] { Resources.IDTAB_LSOL, Resources.IDTAB_SSOL, Resources.IDTAB_DSOL, Resources.IDTAB_SECOOL }[ptype == 8 ? 3 : ptype - 1]);
 		}
 
+		// A secondary valve's load is rated with its own coefficients, and the service-valve
+		// alternative in the second row carries the service valve's name.
+		[Fact]
+		public void SolmainSecondaryRowsRateAndNameTheirOwnValves()
+		{
+			var d = Chain("404A");
+			d.scap = d.ei_uc(3);
+			d.solstr = "?";
+			Assert.True(d.solinp(true));
+			d.solmain(8);
+			Assert.StartsWith("XSP5S1", d.ListBoxOut[0].Trim());
+			Assert.EndsWith(" 163", d.ListBoxOut[0].TrimEnd());
+			Assert.StartsWith("S6 ", d.ListBoxOut[1].Trim());
+		}
+
 		[Theory]
 		[InlineData(4, "22")]
 		[InlineData(6, "22")]
@@ -136,8 +151,10 @@ namespace Torlalia.Tests
 			d.hpcstr = "?";
 			Assert.True(d.hpcinp(type));
 			d.hpcmain(type);
-			Assert.Equal(Resources.IDTAB_HPC, d.tablabel);
-			Assert.NotEmpty(d.ListBoxOut);
+			// Every type rates its sizes, and the row preselected is the valve chosen, not a
+			// smaller one flagged high.
+			AssertRows(d, Resources.IDTAB_HPC);
+			Assert.DoesNotContain(Resources.ERR_HIGHF, d.ListBoxOut[d.lbSelIndex]);
 		}
 
 		[Fact]
@@ -177,6 +194,16 @@ namespace Torlalia.Tests
 			d.camain(ptype);
 			AssertRows(d, new[] { Resources.IDTAB_LCA, Resources.IDTAB_SCA, Resources.IDTAB_SFC, Resources.IDTAB_SFF }[ptype - 1]);
 			Assert.DoesNotContain(Resources.ERR_HIGHF, d.ListBoxOut[d.lbSelIndex]);
+		}
+
+		// R-410A takes only high-pressure driers, none of which has a 1/4" connection.
+		[Fact]
+		public void CamainSaysWhenNoSizeFits()
+		{
+			var d = Chain("410A");
+			d.casstr = "?"; d.lsstr = "1/4";
+			d.camain(1);
+			Assert.Equal(Resources.IDTEV_DNR, d.ListBoxOut.Cast<string>().Single().Trim());
 		}
 
 		[Fact]

@@ -59,6 +59,17 @@ namespace Torlalia.Tests
 			Assert.StartsWith("SEI-", d.ListBoxOut[d.lbSelIndex].Trim());
 		}
 
+		// The size is read up to the MOP suffix.
+		[Fact]
+		public void TevmainEReadsTheSizeBeforeTheMop()
+		{
+			var d = Tev("22", null);
+			d.vncstr = "6%15";
+			Assert.True(d.eevinp());
+			d.tevmain('E');
+			Assert.StartsWith("SEI-6 (BP/15)", d.ListBoxOut[0].Trim());
+		}
+
 		// TEV tab -> row picked -> distributor (DistDialog input) -> double-click: model -> summary.
 		[Fact]
 		public void DmsolveAfterDistmainListsModelsAndSummaryNamesThem()
