@@ -574,9 +574,9 @@ namespace Torlalia
             etempstr = td;
             try 
             {
-                // The dew temperature is stored in svar.td, not svar.te. The condensing check
-                // below compares against td.
-                svar.td = ti_uc(Convert.ToDouble(td));
+                // The dew temperature is stored in svar.te, where the bypass dialog stores it and
+                // dbvmainex reads it. The condensing check below compares against it.
+                svar.te = ti_uc(Convert.ToDouble(td));
             }
             catch
             {
@@ -588,7 +588,7 @@ namespace Torlalia
             try
             {
                 svar.tc = ti_uc(Convert.ToDouble(tc));
-                if (svar.tc < svar.td) { return Properties.Resources.ERR_COM04; }
+                if (svar.tc < svar.te) { return Properties.Resources.ERR_COM04; }
             }
             catch
             {
@@ -624,6 +624,9 @@ namespace Torlalia
             {
                 return Properties.Resources.ERR_COM11;
             }
+
+            // bypassed share: the bypass dialog's default, as no argument gives it
+            pctred = 100;
 
             // perform calculations
             autoflag = true;
@@ -1291,6 +1294,7 @@ namespace Torlalia
             }
 
             //  liquid temperature at TEV
+            hhx = hhxs;
             hhxltempstr = tltev;
             // An explicit TEV liquid temperature always wins, whatever hhxs says. Only when it
             // does not parse does hhxs decide between tevliq's estimate and the measured liquid
@@ -1423,7 +1427,7 @@ namespace Torlalia
                 // This first assignment to hhxltemp is a default that the TEV liquid temperature
                 // step below overwrites on every path.
                 hhxltemp = svar.tl = ti_uc(Convert.ToDouble(tl));
-                hhx = "n";
+                hhx = hhxs;
             }
             catch 
             { 
@@ -2158,6 +2162,7 @@ namespace Torlalia
             }
 
             //  liquid temperature at TEV
+            hhx = hhxs;
             hhxltempstr = tltev;
             try { hhxltemp = ti_uc(Convert.ToDouble(hhxltempstr)); }
             catch

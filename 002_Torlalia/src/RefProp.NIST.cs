@@ -276,6 +276,7 @@ namespace Torlalia
       object nul = null;
 
       ierr = 0;
+      Array.Clear(xliq, 0, 20); Array.Clear(xvap, 0, 20);
       int rno = getrefid(FluidName, out src, out bflag);
       string fname = rno > 0 && getNISTfile(rno).Length > 0 ? getNISTfile(rno) : FluidName;
       if (fname.IndexOf('.') < 0)
@@ -310,7 +311,7 @@ namespace Torlalia
         double.TryParse(Prop2.ToString(), out b);
       // A second input given as specific volume is passed on as density; an input pair is put in
       // the order the flash routines take it.
-      if (code.Length > 1 && code[1] == 'V') { code = code.Substring(0, 1) + "D"; b = 1 / b; }
+      if (code.Length == 2 && code[1] == 'V') { code = code.Substring(0, 1) + "D"; b = 1 / b; }
       if (code.Length > 1 && code[0] == 'V') { code = "D" + code.Substring(1); a = 1 / a; }
       if (code.Length == 2 && "TPDHEQS".IndexOf(code[1]) >= 0 && "TPDHEQS".IndexOf(code[0]) > "TPDHEQS".IndexOf(code[1]))
       {
@@ -318,7 +319,7 @@ namespace Torlalia
         double c = a; a = b; b = c;
       }
 
-      if (code.Length == 1 || code.EndsWith("LIQ") || code.EndsWith("VAP"))
+      if (code == "T" || code == "P" || code.EndsWith("LIQ") || code.EndsWith("VAP"))
       {
         // Saturated liquid (bubble point) or vapour (dew point) at T or P.
         int kph = code.EndsWith("VAP") ? 2 : 1;
@@ -362,7 +363,7 @@ namespace Torlalia
       }
       else
       {
-        switch (code.Substring(0, 2))
+        switch (code.Length < 2 ? code : code.Substring(0, 2))
         {
           case "TP": tt = a; pp = b; tpflshdll(ref tt, ref pp, x, ref dd, ref dl, ref dv, xliq, xvap, ref qq, ref ee, ref hh, ref ss, ref cv, ref cp, ref w, ref ierr, herr, herrl); break;
           case "TD": tt = a; dd = b; tdflshdll(ref tt, ref dd, x, ref pp, ref dl, ref dv, xliq, xvap, ref qq, ref ee, ref hh, ref ss, ref cv, ref cp, ref w, ref ierr, herr, herrl); break;

@@ -354,6 +354,9 @@ namespace Torlalia{
         /// </summary>
         [DispId(102)]
 		    string DBVSelect(string refr, string td, string tc,  string tl, string dbvstr, string pctload, string syscap, string dtype);	
+
+        [DispId(103)]
+        string CrankCaseSelect(string refr, string te, string tmax, string tmin, string ts, string tl, string eprstr, string syscap, string pctload);
         
     }
  

@@ -21,5 +21,39 @@ namespace Torlalia.Tests
 			Assert.Matches(@"^D\w+-8-3/16-", r);
 			Assert.InRange(o.RefPropT("22", 40, "P"), 68.0, 69.0);	// psig at 40 F
 		}
+
+		// The dew temperature and the whole capacity bypassed, as the bypass dialog takes them.
+		[Fact]
+		public void BypassSelectionSizesTheValveForTheCapacity()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal("DR-2 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "2", "D"));
+			Assert.Equal("DR-15 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "40", "D"));
+		}
+
+		[Fact]
+		public void CrankCaseSelectionIsOnTheInterface()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.StartsWith("CRO", o.CrankCaseSelect("22", "20", "50", "?", "?", "90", "?", "5", "Y"));
+		}
+
+		// A heat exchanger (Y) puts the colder TEV liquid into the loading when the settings file's
+		// hussflag is true, and only then.
+		[Fact]
+		public void HeatExchangerSelectionsTakeTheHeatExchangerArgument()
+		{
+			var jo = new JalnezaObject();
+			IJalnezaIDispatch o = jo;
+			jo.hussflag = true;
+			Assert.Equal("SVE-4-GA [100%] ", o.TEVSelectHX("22", "40", "100", "90", "Y", "40", "0", "0", "S", "?", "5", "Y"));
+			Assert.Equal("SVE-4-GA [105%] ", o.TEVSelectHX("22", "40", "100", "90", "N", "40", "0", "0", "S", "?", "5", "Y"));
+			Assert.NotEqual(o.EEVSelectHX("22", "40", "100", "90", "Y", "40", "0", "0", "?", "5", "Y"),
+				o.EEVSelectHX("22", "40", "100", "90", "N", "40", "0", "0", "?", "5", "Y"));
+			Assert.NotEqual(o.DistSelectHX("22", "40", "90", "Y", "40", "8", "?", "20", "?", "5", "7/8", "N"),
+				o.DistSelectHX("22", "40", "90", "N", "40", "8", "?", "20", "?", "5", "7/8", "N"));
+			jo.hussflag = false;
+			Assert.Equal("SVE-4-GA [105%] ", o.TEVSelectHX("22", "40", "100", "90", "Y", "40", "0", "0", "S", "?", "5", "Y"));
+		}
 	}
 }

@@ -50,6 +50,24 @@ namespace Torlalia.Tests
 			RefProp.DLLend();
 		}
 
+		// Saturated vapour codes, a pure fluid's phase compositions after a blend, codes not known.
+		[Fact]
+		public void ComObjectPropertyCallsTakeSaturationCodesAndAnswerUnknownCodesUndefined()
+		{
+			Environment.SetEnvironmentVariable("RPPrefix", StandIn);
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.True(o.SetNIST());
+			Assert.InRange((double)o.Pressure("R-134a", "TVAP", "SI with C", 0.0), 0.278, 0.307);
+			Assert.InRange((double)o.Temperature("R-134a", "PVAP", "SI with C", 0.292), -1.0, 1.0);
+			Assert.InRange((double)o.LiquidMoleFraction("R410A", "TLIQ", "SI with C", 0.0, 2), 0.2, 0.4);
+			Assert.Equal(0.0, o.LiquidMoleFraction("PROPANE", "TLIQ", "SI with C", 0.0, 2));
+			Assert.Equal(0.0, o.VaporMoleFraction("PROPANE", "TVAP", "SI with C", 0.0, 2));
+			Assert.Equal("Undefined", o.Pressure("R-134a", "", "SI with C", 0.0));
+			Assert.Equal("Undefined", o.Pressure("R-134a", null, "SI with C", 0.0));
+			Assert.Equal("Undefined", o.Pressure("R-134a", "D", "SI with C", 10.0));
+			RefProp.DLLend();
+		}
+
 		[Fact]
 		public void DllinitWithoutTheLibraryReturnsOne()
 		{
