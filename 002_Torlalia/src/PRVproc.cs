@@ -1510,9 +1510,8 @@ namespace Torlalia
 			{
 				if (htype == hvalve[i].hpctype)
 				{
-					// Matches when hpcstr is exactly "?" or equals this valve's number.
-					// Convert.ToInt32 throws on any other non-numeric text.
-					if (!(hpcstr != "?") || Convert.ToInt32(hpcstr) == hvalve[i].vdesgn)
+					// Matches when hpcstr is exactly "?" or the valve is in the sizes entered.
+					if (!(hpcstr != "?") || (i >= ind1hpc && i <= ind2hpc))
 					{
 						switch (htype)
 						{

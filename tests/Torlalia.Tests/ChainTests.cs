@@ -157,6 +157,18 @@ namespace Torlalia.Tests
 			Assert.DoesNotContain(Resources.ERR_HIGHF, d.ListBoxOut[d.lbSelIndex]);
 		}
 
+		// A range of sizes, as the input check takes it, lists each size in it.
+		[Fact]
+		public void HpcmainListsARangeOfSizes()
+		{
+			var d = Chain();
+			d.hstemp = d.ti_uc(90); d.minamb = d.ti_uc(20);
+			d.hpcstr = "5 10";
+			Assert.True(d.hpcinp('L'));
+			d.hpcmain('L');
+			Assert.Equal(new[] { "LAC-5", "LAC-10" }, d.ListBoxOut.Cast<string>().Take(2).Select(l => l.Trim().Split(' ')[0]));
+		}
+
 		[Fact]
 		public void DbvmainSelectsABypassValve()
 		{
