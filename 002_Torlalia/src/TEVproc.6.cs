@@ -292,7 +292,7 @@ namespace Torlalia
             else
                 vc = vncstr;
 
-            if (!err)
+            if (!err && vc.Length > 0)
             {
                 // These types look up capacity by string designation through bpvchk; all other
                 // types use the numeric designation through vncchk.

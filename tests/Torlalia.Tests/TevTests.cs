@@ -131,6 +131,8 @@ namespace Torlalia.Tests
 			Assert.True(d.vncinp());
 			d.vncstr = "4%7";
 			Assert.False(d.vncinp());
+			d.vncstr = "%15";	// no size before the suffix
+			Assert.False(d.vncinp());
 
 			// The other family's (_E) types rate and size as their standard types.
 			var std = Tev("22", TevType);
