@@ -202,9 +202,10 @@ namespace Torlalia
             {
                 this.errflag = false;
                 this.PgmData.refr = this.eEDBVref.Text;
-                if (!RefProp.eevref(this.PgmData.rpin.allref(this.PgmData.refr), this.PgmData.NISTcalcs))
+                int rno = this.PgmData.rpin.allref(this.PgmData.refr);
+                if (this.dbvtype == 'S' ? !RefProp.eevref(rno, this.PgmData.NISTcalcs) : !RefProp.dbvref(rno, this.PgmData.NISTcalcs, this.dbvtype))
                 {
-                    MessageBox.Show(this, Properties.Resources.ERR_VALIDREF + RefProp.eevrefstr(this.PgmData.NISTcalcs), Properties.Resources.ERR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, Properties.Resources.ERR_VALIDREF + (this.dbvtype == 'S' ? RefProp.eevrefstr(this.PgmData.NISTcalcs) : RefProp.dbvrefstr(this.PgmData.NISTcalcs, this.dbvtype)), Properties.Resources.ERR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     this.errflag = true;
                     this.eEDBVref.Focus();
                 }

@@ -2241,12 +2241,14 @@ namespace Torlalia
 
 		/// <summary>
 		/// Scans bypass valves for the type. With '?', it stops at the first valve below 100 %
-		/// load. With a named size, it stops at that size. pctdbv receives the load as a percentage
-		/// of rated hot-gas flow.
+		/// load, or takes the largest valve of the type that suits the refrigerant. With a named
+		/// size, it stops at that size. pctdbv receives the load as a percentage of rated hot-gas
+		/// flow.
 		/// </summary>
 		private void dbvcalc(char dbvtype)
 		{
 			int pr;
+			int last = nopr - 1;
 			for (pr = 0; pr < nopr; pr++)
 			{
 				if (dbvvalves[pr].dbvtype == dbvtype || dbvtype == 'S')
@@ -2259,7 +2261,10 @@ namespace Torlalia
 							{
 								if (excel)
 								{
-									dbvkayint();
+									if (dbvtype == 'S')
+										kayint[pr] = dbvalve[pr].kayint;
+									else
+										dbvkayint();
 								}
 								float arcoef = dbvalve[pr].arcoef;
 
@@ -2286,6 +2291,7 @@ namespace Torlalia
 								{
 									// For example, frhg 2.0 against a capacity of 2.5 gives 80 %.
 									pctdbv[pr] = (int)(100.0 * frhg / num4);
+									last = pr;
 									if ((dbvstr[0] == '?' || (dbvstr.Length > 1 && dbvstr[1] == '?' && drtype && 100 > pctdbv[pr])) && 100 > pctdbv[pr])
 									{
 										break;
@@ -2302,7 +2308,7 @@ namespace Torlalia
 			}
 			if (dbvstr[0] == '?' || (dbvstr.Length > 1 && dbvstr[1] == '?' && drtype) || dbvtype == 'S')
 			{
-				ind1dbv = ((pr == nopr) ? (pr - 1) : pr);
+				ind1dbv = last;
 				ind2dbv = ind1dbv;
 			}
 		}
@@ -2472,12 +2478,15 @@ namespace Torlalia
 		}
 
 		/// <summary>
-		/// Export-path variant. It resets nopr to the full bypass catalog and accepts numeric sizes
-		/// only.
+		/// Export-path variant. It loads the list for the type, as the window does before each
+		/// bypass job, and accepts numeric sizes only.
 		/// </summary>
 		public bool dbvinpex(char dbvtype)
 		{
-			nopr = nodbv;
+			if (dbvtype == 'S')
+				initsdrs();
+			else
+				initdbvs();
 			adrtype = (drtype = (hgbetype = (sdrtype = false)));
 			switch (dbvtype)
 			{
@@ -2779,7 +2788,7 @@ namespace Torlalia
 							break;
 
 						case 'S':
-							text = string.Format(" SDR-{0}", dbvvalves[i].vstr);
+							text = string.Format(" SDR-{0}", dbvalve[i].vstr);
 							break;
 					}
 					result = text;

@@ -182,6 +182,21 @@ namespace Torlalia.Tests
 			AssertRows(d, Resources.IDTAB_DBV_A);
 		}
 
+		// With no valve of the type under full load, '?' lists the largest one, over-loaded.
+		[Fact]
+		public void DbvmainOverTheLargestValveListsItHigh()
+		{
+			var d = Chain();
+			d.initdbvs();
+			d.scap = d.ei_uc(40);
+			d.pctred = 100;
+			d.dbvstr = "?";
+			Assert.True(d.dbvinp('D'));
+			d.dbvmain('D');
+			Assert.StartsWith("DRHE-6 ", d.ListBoxOut[0].Trim());
+			Assert.Contains(Resources.ERR_HIGHF, d.ListBoxOut[0]);
+		}
+
 		[Fact]
 		public void DistmainSelectsTubesAndNozzle()
 		{

@@ -22,13 +22,21 @@ namespace Torlalia.Tests
 			Assert.InRange(o.RefPropT("22", 40, "P"), 68.0, 69.0);	// psig at 40 F
 		}
 
-		// The dew temperature and the whole capacity bypassed, as the bypass dialog takes them.
+		// The dew temperature and the whole capacity bypassed, as the bypass dialog takes them, rated
+		// on the type's list as the dialog rates it; past the largest valve of the type, that valve.
 		[Fact]
 		public void BypassSelectionSizesTheValveForTheCapacity()
 		{
 			IJalnezaIDispatch o = new JalnezaObject();
-			Assert.Equal("DR-2 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "2", "D"));
-			Assert.Equal("DR-15 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "40", "D"));
+			Assert.Equal("DR-3 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "5", "D"));
+			Assert.Equal("DR-6 65/80AR", o.DBVSelect("22", "40", "105", "95", "?", "Y", "40", "D"));
+		}
+
+		[Fact]
+		public void ElectricBypassSelectionNamesAnElectricValveSize()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal(" SDR-3", o.DBVSelect("22", "40", "105", "95", "?", "Y", "5", "S"));
 		}
 
 		[Fact]

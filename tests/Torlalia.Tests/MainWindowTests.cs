@@ -184,6 +184,19 @@ namespace Torlalia.Tests
 			w.Close();
 		}
 
+		// R-410A suits the H bypass valves alone: leaving the field with it refuses it.
+		[Fact]
+		public void BypassTypeARefusesR410A()
+		{
+			var w = Window();
+			string caption = null;
+			Click(Item(w, "&Selections", Resources.IDHINT_DBV, Resources.IDTAB_DBV_A),
+				dlg => { Find(dlg, "eEDBVref").Focus(); Find(dlg, "eEDBVref").Text = "410A"; Find(dlg, "eEDBVvset").Focus(); Cancel(dlg); },
+				box => { caption = box.Text; box.DialogResult = DialogResult.OK; });
+			Assert.Equal(Resources.ERR_CAPTION, caption);
+			w.Close();
+		}
+
 		[Fact]
 		public void PreferencesLoadedAtStart()
 		{
