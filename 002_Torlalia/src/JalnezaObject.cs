@@ -54,11 +54,10 @@ namespace Torlalia
             {
                 string currentelement, cetext;
                 string svcpath = System.IO.Path.GetDirectoryName(
-                    Assembly.GetExecutingAssembly().GetName().CodeBase);
-                // Substring(6) removes the six-character "file:\" prefix left by GetDirectoryName,
-                // which yields a plain directory path. The first line of userpath.txt in that
-                // directory names the per-user XML settings file.
-                StreamReader sr = new StreamReader(svcpath.Substring(6) + "\\userpath.txt");
+                    new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                // The CodeBase's local path is a plain file path. The first line of userpath.txt
+                // in its directory names the per-user XML settings file.
+                StreamReader sr = new StreamReader(System.IO.Path.Combine(svcpath, "userpath.txt"));
                 string userfile = sr.ReadLine();
                 sr.Close();
                 // Any failure from here on falls into the empty catch: a missing userpath.txt, an

@@ -2156,9 +2156,9 @@ namespace Torlalia
                         }
                     }
 
-                    // If the search ran past the end, i is pulled back to the last entry so the
-                    // final range check stays inside the array.
-                    if (i == novlv)
+                    // If the search ran past the list, i is pulled back to its last row, which the
+                    // final range check then refuses as the search did.
+                    if (i > ind2sol)
                     {
                         i -= 1;
                     }
@@ -2280,7 +2280,7 @@ namespace Torlalia
                         }
                     }
 
-                    if (i == novlv)
+                    if (i > ind2sol)
                     {
                         i -= 1;
                     }

@@ -251,6 +251,9 @@ namespace Torlalia
             string vc;
 
             bp = 0;
+            // The series letter is eevinp's alone; a TEV runs without its filter.
+            sertype = false;
+            esxtype = false;
 
             // Text after '%' is the MOP value. For the MC types the '%' is not split off, and the
             // whole string is passed on as the capacity designation.

@@ -28,7 +28,7 @@ namespace Torlalia
 		private ToolStripStatusLabel statusLabel;
 		private ToolStripComboBox fontName;
 		private ToolStripComboBox fontSize;
-		private string[] printLines;
+		private StringCollection printLines;
 		private int printLine;
 
 		public TORLALIAWin()
@@ -267,7 +267,14 @@ namespace Torlalia
 				dlg.Document = doc;
 				if (dlg.ShowDialog(this) != DialogResult.OK)
 					return;
-				printLines = CurrentText().Lines;
+				// An output tab's rows are the items of the list box on its text box; they follow its
+				// header.
+				RichTextBox text = CurrentText();
+				printLines = new StringCollection();
+				printLines.AddRange(text.Lines);
+				foreach (ListBox rows in text.Controls)
+					foreach (object row in rows.Items)
+						printLines.Add(row.ToString());
 				printLine = 0;
 				doc.PrintPage += new PrintPageEventHandler(doc_PrintPage);
 				try
@@ -284,17 +291,21 @@ namespace Torlalia
 		// Prints the selected tab's text in the fixed-pitch font of the output tabs, page by page.
 		private void doc_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			using (Font f = new Font("Courier New", 9f))
+			// libgdiplus (Mono) places and sizes text on a printer page in points, where Windows and
+			// its own lines take the page's 1/100 inch.
+			if (Type.GetType("Mono.Runtime") != null)
+				e.Graphics.ScaleTransform(0.72f, 0.72f);
+			using (Font f = new Font("Courier New", 8.25f))
 			{
 				float y = e.MarginBounds.Top;
 				float h = f.GetHeight(e.Graphics);
-				while (printLine < printLines.Length && y + h <= e.MarginBounds.Bottom)
+				while (printLine < printLines.Count && y + h <= e.MarginBounds.Bottom)
 				{
 					e.Graphics.DrawString(printLines[printLine++], f, Brushes.Black, e.MarginBounds.Left, y);
 					y += h;
 				}
 			}
-			e.HasMorePages = printLine < printLines.Length;
+			e.HasMorePages = printLine < printLines.Count;
 		}
 
 		private void Cut_Click(object sender, EventArgs e) { CurrentText().Cut(); }

@@ -94,6 +94,21 @@ namespace Torlalia.Tests
 			Assert.StartsWith("S6 ", d.ListBoxOut[1].Trim());
 		}
 
+		// A typed size outside the drop limits highlights no row, whatever an earlier run left.
+		[Fact]
+		public void SolmainTypedSizeOutsideTheLimitsHighlightsNoRow()
+		{
+			var d = Chain();
+			d.scap = d.ei_uc(1);
+			d.solstr = "?";
+			Assert.True(d.solinp(true));
+			d.solmain(8);
+			d.solstr = "2";
+			Assert.True(d.solinp(true));
+			d.solmain(8);
+			Assert.Equal(-1, d.lbSelIndex);
+		}
+
 		[Theory]
 		[InlineData(4, "22")]
 		[InlineData(6, "22")]

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 
 namespace Torlalia.Tests
@@ -37,6 +38,27 @@ namespace Torlalia.Tests
 		{
 			IJalnezaIDispatch o = new JalnezaObject();
 			Assert.Equal(" SDR-3", o.DBVSelect("22", "40", "105", "95", "?", "Y", "5", "S"));
+		}
+
+		// Preferences' "Save as default" names the settings file in userpath.txt beside the program;
+		// the object reads it there, whatever the caller's working directory.
+		[Fact]
+		public void ObjectTakesTheSavedSettingsBesideTheProgram()
+		{
+			string dir = Path.GetDirectoryName(typeof(JalnezaObject).Assembly.Location);
+			string settings = Path.GetTempFileName();
+			File.WriteAllText(settings, "<settings><setting name=\"tunit\"><value>2</value></setting></settings>");
+			File.WriteAllText(Path.Combine(dir, "userpath.txt"), settings + "\n");
+			try
+			{
+				IJalnezaIDispatch o = new JalnezaObject();
+				Assert.InRange(o.RefPropT("22", 40, "P"), 200.0, 215.0);	// psig at 40 C
+			}
+			finally
+			{
+				File.Delete(Path.Combine(dir, "userpath.txt"));
+				File.Delete(settings);
+			}
 		}
 
 		[Fact]

@@ -70,6 +70,23 @@ namespace Torlalia.Tests
 			Assert.StartsWith("SEI-6 (BP/15)", d.ListBoxOut[0].Trim());
 		}
 
+		// An EEV run's series letter filters that run alone: a TEV run after it rates as without it.
+		[Fact]
+		public void TevAfterAnEevSeriesRunRatesAsWithoutIt()
+		{
+			var fresh = Tev("22", "X", tons: 3);
+			fresh.tevmain('T');
+			var d = Tev("22", null, tons: 3);
+			d.vncstr = "R6%15";
+			Assert.True(d.eevinp());
+			d.tevtype = "X";
+			Assert.True(d.vlvchk());
+			d.vncstr = "?";
+			Assert.True(d.vncinp());
+			d.tevmain('T');
+			Assert.Equal(fresh.ListBoxOut[0], d.ListBoxOut[0]);
+		}
+
 		// TEV tab -> row picked -> distributor (DistDialog input) -> double-click: model -> summary.
 		[Fact]
 		public void DmsolveAfterDistmainListsModelsAndSummaryNamesThem()
