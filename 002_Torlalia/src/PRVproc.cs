@@ -2613,6 +2613,9 @@ namespace Torlalia
 					}
 					ListBoxOut.Add(s2);
 				}
+				// The one row listed is preselected when its load is within limits, as the
+				// named-size branch tests a '?' pick.
+				lbSelIndex = (pctdbv[ind1dbv] <= 100 && pctdbv[ind1dbv] >= 20) ? 0 : -1;
 			}
 			else
 			{

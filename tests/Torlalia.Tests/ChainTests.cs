@@ -192,6 +192,7 @@ namespace Torlalia.Tests
 			d.svar.te = d.ti_uc(26);
 			d.pctred = 50;
 			d.dbvstr = "?";
+			d.lbSelIndex = 1;	// an earlier job's pick, past the one row listed here
 			Assert.True(d.dbvinp('A'));
 			d.dbvmain('A');
 			AssertRows(d, Resources.IDTAB_DBV_A);
