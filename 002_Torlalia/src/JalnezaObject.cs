@@ -566,8 +566,9 @@ namespace Torlalia
             // and M selects Metric according to the header, and the same character is passed to
             // parsing, calculation and output.
             char DType = char.ToUpper(dtype[0]);
-            // intialize
-            if (!RefProp.distref(rpin.allref(refr), NISTcalcs)) { return Properties.Resources.ERR_COM01; }
+            // intialize: the refrigerant is checked per type, as the bypass dialog does
+            int rno = rpin.allref(refr);
+            if (DType == 'S' ? !RefProp.eevref(rno, NISTcalcs) : !RefProp.dbvref(rno, NISTcalcs, DType)) { return Properties.Resources.ERR_COM01; }
 
             // evaporating temperature
             etempstr = td;

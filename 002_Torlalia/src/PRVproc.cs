@@ -2400,7 +2400,7 @@ namespace Torlalia
 						{
 							while (!flag && result < nopr)
 							{
-								if (i == sdrvalves[result].vdesgn && sdrvalves[result].svalve == "SDR")
+								if (i == sdrvalves[result].vdesgn * 100 && sdrvalves[result].svalve == "SDR")
 								{
 									flag = true;
 								}

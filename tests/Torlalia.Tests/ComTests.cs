@@ -40,6 +40,22 @@ namespace Torlalia.Tests
 			Assert.Equal(" SDR-3", o.DBVSelect("22", "40", "105", "95", "?", "Y", "5", "S"));
 		}
 
+		[Fact]
+		public void ElectricBypassSelectionTakesANamedSize()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal(" SDR-4", o.DBVSelect("22", "40", "105", "95", "4", "Y", "5", "S"));
+		}
+
+		// R-410A is refused for the A and D valves, as the bypass dialog refuses it, and taken for H.
+		[Fact]
+		public void BypassSelectionChecksTheRefrigerantForTheType()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal(Properties.Resources.ERR_COM01, o.DBVSelect("410A", "40", "105", "95", "?", "Y", "5", "A"));
+			Assert.Equal("HGBE-5-95/115", o.DBVSelect("410A", "40", "105", "95", "?", "Y", "5", "H"));
+		}
+
 		// Preferences' "Save as default" names the settings file in userpath.txt beside the program;
 		// the object reads it there, whatever the caller's working directory.
 		[Fact]
