@@ -33,7 +33,7 @@ namespace RegisterTorlaliaDll
         internal static void CreateBatch(string Path, ActionType action)
         {
             // Overwrites any earlier script; Install and Uninstall leave it empty.
-            StreamWriter sw = new StreamWriter(Path + action.ToString() + ".bat");
+            StreamWriter sw = new StreamWriter(Path + action.ToString() + ".bat", false, System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.OEMCodePage));
             switch (action)
             {
                 case ActionType.Install:
