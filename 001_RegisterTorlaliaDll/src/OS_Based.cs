@@ -58,7 +58,7 @@ namespace RegisterTorlaliaDll
                             case 1:
                                 os = OS.Windows_XP;
                                 break;
-                            case 3:
+                            case 2:
                                 os = OS.Windows_2003;
                                 break;
                             default:
