@@ -123,13 +123,14 @@ namespace Torlalia
                             if ((ind1=chkf(rp1))>=0)
                             {
                                 rc=true;
-                                // A named end wins over a numeric one; a failed end lookup leaves
-                                // ind2 negative and it is raised to ind1 below.
+                                // A named end wins over a numeric one, which is tried when the
+                                // name is not found; an end found neither way is raised to ind1
+                                // below.
                                 if (!(string.IsNullOrEmpty(rs2)))
                                 {
                                     ind2=chks(rs2);
                                 }
-                                else if (rp2>0)
+                                if ((string.IsNullOrEmpty(rs2)||ind2<0)&&rp2>0)
                                 {
                                     ind2=chkf(rp2);
                                 }
