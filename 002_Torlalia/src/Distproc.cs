@@ -954,7 +954,7 @@ namespace Torlalia
             ScreenOut.Add(fmtstr(outstr1, Resources.IDS_EVAPCAP, 70, 'e', colstr));
             ScreenOut.Add(string.Empty);
 
-            if (hussflag && char.ToUpper(hhx[0]) == 'Y')
+            if (hussflag && !string.IsNullOrEmpty(hhx) && char.ToUpper(hhx[0]) == 'Y')
             {
                 colstr = string.Format("{0,3:f0}", to_uc(hhxltemp));
                 ScreenOut.Add(fmtstr(null, Resources.IDTEV_LIQTEMPTEV2,40, 't', colstr, 16));
@@ -1156,7 +1156,7 @@ namespace Torlalia
         public void SetDistrvar (int index)
         {
             int ncol = indn2 - indn1 + 1;
-            rvar.indn = indn1 + index % ncol;
+            rvar.indn = nozzlsel ? indx[indt1 + index / ncol] : indn1 + index % ncol;
             rvar.indt = indt1 + index / ncol;
             rvar.tpd = dpt[rvar.indt];
             rvar.plt = plt[rvar.indt];
