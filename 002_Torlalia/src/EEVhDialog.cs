@@ -356,10 +356,12 @@ namespace Torlalia
 								eEEVhtl_Leave(sender, e);
                                 if (!errflag)
                                 {
-                                    // eEEVhhx_Leave rewrites the eEEVhhxtl text, so the next call
-                                    // parses that rewritten value. Neither call touches errflag,
-                                    // so the dpd check alone decides it here.
+                                    // eEEVhhx_Leave rewrites the eEEVhhxtl text, so the entered
+                                    // text is restored before the next call parses it. Neither
+                                    // call touches errflag, so the dpd check alone decides it here.
+                                    string hhxtlText = eEEVhhxtl.Text;
                                     eEEVhhx_Leave(sender, e);
+                                    eEEVhhxtl.Text = hhxtlText;
                                     eEEVhhxtl_Leave(sender, e);
                                     eEEVhdpd_Leave(sender, e);
                                 }
