@@ -3572,9 +3572,9 @@ namespace Torlalia
             }
             else
             {
-                // In the vapor branch only muv is cleared, and muvkm is kept.
+                // In the vapor branch mul and muv are cleared, and muvkm is kept.
                 rpin.tpp_vap(ref tp);
-                tp.muv = 0;
+                tp.mul = tp.muv = 0;
             }
             convtpp(ref tp);
         }
@@ -3805,7 +3805,7 @@ namespace Torlalia
             {
                 stype = 1; pos_offset = 1;
             }
-            else if (which == 'E')
+            else if (type == 'E')
             {
                 stype = 0; pos_offset = 1;
             }
