@@ -153,8 +153,9 @@ namespace Torlalia
          
             double sattemp;
             
-            // Every close other than Cancel produces a result, and the dialog never refuses to
-            // close. The temperature is written with no decimals, so 12.6 becomes "13".
+            // Every close other than Cancel produces a result unless the conversion fails, and the
+            // dialog never refuses to close. The temperature is written with no decimals, so 12.6
+            // becomes "13".
             if (DialogResult != DialogResult.Cancel)    
             {
                 try 
@@ -168,11 +169,12 @@ namespace Torlalia
                     else
             		    sattemp = ((PRVproc)PgmData).rpin.tvsp(pressure);
                 }
-               catch (Exception) 
+               catch (Exception ex) 
                { 
-                   // Unparsable pressure or a failed lookup still yields a result: 0.0 passed
-                   // through to_uc.
-                   sattemp = 0.0; 
+                   // Unparsable pressure or a failed lookup yields no result: ptstr stays empty.
+                   MessageBox.Show(this, ex.Message, Properties.Resources.ERR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                   ((PRVproc)PgmData).ptstr = string.Empty;
+                   return;
                }
                 
                 ((PRVproc)PgmData).ptstr = string.Format("{0 :f0}",
