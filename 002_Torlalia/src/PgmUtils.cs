@@ -1240,7 +1240,7 @@ namespace Torlalia
             int i = 0;
             for (; i < s.Length; i++)
             {
-                if (!Char.IsNumber(s[i]))
+                if (!Char.IsNumber(s[i]) && s[i] != '.' && !(i == 0 && (s[i] == '-' || s[i] == '+')))
                     break;
             }
             if (i > 0)
@@ -1271,7 +1271,7 @@ namespace Torlalia
                 // characters, so only one-digit values fit.
                 sb[6] = (char)(1 + '0' - power);
                 sb[3] = (char)(3 + '0' - power);
-                s = String.Format(sb.ToString(), (int)dnum);
+                s = String.Format(sb.ToString(), dnum);
             }
             return power;
         }
