@@ -465,8 +465,7 @@ namespace Torlalia {
 			rho=Units.moll_lbft3(trho, rpin.Molwt);
 			var carAllowDp=allowdp(ptype);
 			// '?' picks the first size from the smallest up whose frictional drop lies in [0,
-			// allowed); when none fits, i ends one past the last index, and indl1/indl2 then point
-			// outside the tables.
+			// allowed); when none fits, indl1/indl2 are held at the largest listed size.
 			if(rlodstr[0] == '?') {
 				if(rpin.Refno != 717) {
 					for(i=0; i < maxrlod; i++) {
@@ -481,7 +480,7 @@ namespace Torlalia {
 						if(carDp < carAllowDp && carDp >= 0) break;
 					}
 				}
-				indl1=indl2=i;
+				indl1=indl2=Math.Min(i, ((rpin.Refno != 717) ? maxrlod : maxrlod717)-1);
 			} else if(dorrino) {
 				rlidf=userdef_rlid;
 				rleqns(0, ptype);
@@ -603,9 +602,9 @@ namespace Torlalia {
 			tdcond=svar.tc-svar.tl;
 			// Approach temperature differences are held to at least 10 F so the exergy terms do
 			// not divide by a near-zero reservoir offset.
-			if(Units.ctof(tdcond) < 10) tdcond=Units.ftoc(10);
+			if(tdcond < Units.rtok(10)) tdcond=Units.rtok(10);
 			tdevap=svar.tsc-svar.te;
-			if(Units.ctof(tdevap) < 10) tdevap=Units.ftoc(10);
+			if(tdevap < Units.rtok(10)) tdevap=Units.rtok(10);
 			if(ie < 1) {
 				// Actual discharge enthalpy comes from the isentropic rise divided by the
 				// efficiency ie; for example, a rise of 30 at ie 0.75 gives 40.
