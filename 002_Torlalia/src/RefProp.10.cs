@@ -285,7 +285,7 @@ namespace Torlalia
          * <param name="ln"> Length of herr </param>
          */
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        public delegate void DPTSATKdll(ref int icomp, ref int kph, [In, Out] ref double p, [In, Out] ref double rho, [In, Out] ref double csat, [In, Out] ref double dpdtsat, [In, Out] ref int ierr, [In, Out] char[] herr, int ln);
+        public delegate void DPTSATKdll(ref int icomp, ref double t, ref int kph, [In, Out] ref double p, [In, Out] ref double rho, [In, Out] ref double csat, [In, Out] ref double dpdtsat, [In, Out] ref int ierr, [In, Out] char[] herr, int ln);
 
         /* <summary> Function to delegate calls to RefProp library </summary>
          * <param name="d"> Overall molar density in mol/L </param>
