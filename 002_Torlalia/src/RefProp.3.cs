@@ -749,7 +749,7 @@ namespace Torlalia {
             for (i = 3; i <= RefProp.xSf; i++)
                 dydt = dydt + RefProp.RA717[i - 1, 6] * (i - 2) * Math.Exp((i - 3) * lnt);
 
-            dydt = dydt + RefProp.RA717[0, 7] * 8 * Math.Exp(8 * lnt) + Math.Log(RefProp.RGC_717 * t);
+            dydt = dydt + RefProp.RA717[0, 7] * 9 * Math.Exp(8 * lnt) + Math.Log(RefProp.RGC_717 * t);
             // The factor 0.101325 goes with the atm-to-MPa ratio, so entropy follows the pressure
             // units used elsewhere.
             return -RefProp.RGC_717 * 0.101325 * (rpart + dydt);
