@@ -130,7 +130,7 @@ namespace Torlalia
             // consistent.
             if (ea1 != 0.0)
             {
-                dpdv -= (this.raQ[2, 11] + (((2.0 * this.raQ[2, 11]) * this.raQ[0, 11]) * ea1)) / Math.Exp(2.0 * Math.Log(1.0 + (this.raQ[0, 11] * ea1))) * ((this.raQ[1, 7] + (this.raQ[2, 7] * t)) + (this.raQ[3, 7] * ektt));
+                dpdv -= (this.raQ[2, 11] + (((2.0 * this.raQ[2, 11]) * this.raQ[0, 11]) * ea1)) / (ea1 * Math.Exp(2.0 * Math.Log(1.0 + (this.raQ[0, 11] * ea1)))) * ((this.raQ[1, 7] + (this.raQ[2, 7] * t)) + (this.raQ[3, 7] * ektt));
                 dpdt += (this.raQ[2, 7] - (this.raQ[3, 7] * ektr)) / (ea1 * (1.0 + (this.raQ[0, 11] * ea1)));
             }
             // The factor 1000 converts the p*v product into the energy units used by cvpart.
