@@ -332,9 +332,10 @@ namespace Torlalia
 				case 11:
 				case 12:
 				case 22:
-					r = this.rf_11(t);
-					hf = this.hf_11(t,r);
-					flag=1;
+					if ((r = this.rf_11(t)) > 0)
+					{	hf = this.hf_11(t,r);
+						flag=1;
+					}
 					break;
 				case 20:
 				case 32:
