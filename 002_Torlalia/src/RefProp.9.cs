@@ -1088,8 +1088,8 @@ namespace Torlalia
 			for(i = 0; i < 3; i++)
 			{
 				// The component data sits in rows 1..3, with row 0 used for ideal-gas
-				// coefficients. The mixing loops below still weight by ra408[i,13] with i = 0..2,
-				// a different row set.
+				// coefficients. The mixing loops below weight by column 13 of the same rows
+				// 1..3.
 				tc = ra408[i+1, 9];				//Tc			BVAR408
 				pcrit = ra408[i+1, 10];			//Pc
 				w = ra408[i+1, 11];				//Omega
@@ -1123,7 +1123,7 @@ namespace Torlalia
 
 				if(ptype == 2)
 				{
-					bp = (-v / (l * tc) + 2.0 * cvar / tc * (1.7 - 2.0 * k)) * (-v / (2.0 * l * tc) + cvar / tc * (1.7 - 2.0 * k)) + 2.0 * (1.0 + v * m - cvar * r * n) * (-v * l / (4.0 * t * t) - 2.0 * cvar / (tc * tc));
+					bp = (-v / (l * tc) + 2.0 * cvar / tc * (1.7 - 2.0 * k)) * (-v / (2.0 * l * tc) + cvar / tc * (1.7 - 2.0 * k)) + 2.0 * (1.0 + v * m - cvar * r * n) * (v * l / (4.0 * t * t) - 2.0 * cvar / (tc * tc));
 
 					cp38[i] = ar * (bp);
 				}
@@ -1135,7 +1135,7 @@ namespace Torlalia
 				{
 					for(j = 0; j < 3; j++)
 					{
-						returnvar += ra408[i, 13] * ra408[j, 13] * Math.Sqrt(ab38[i] * ab38[j]) * (1.0 - ra408[i, j]);
+						returnvar += ra408[i + 1, 13] * ra408[j + 1, 13] * Math.Sqrt(ab38[i] * ab38[j]) * (1.0 - ra408[i, j]);
 					}
 				}
 			}
@@ -1145,7 +1145,7 @@ namespace Torlalia
 				{
 					for(j = 0; j < 3; j++)
 					{
-						returnvar += ra408[i, 13] * ra408[j, 13] * (1.0 - ra408[i, j]) * 1.0 / (2.0 * Math.Sqrt(ab38[i] * ab38[j])) * (ab38[i] * cf38[j] + cf38[i] * ab38[j]);
+						returnvar += ra408[i + 1, 13] * ra408[j + 1, 13] * (1.0 - ra408[i, j]) * 1.0 / (2.0 * Math.Sqrt(ab38[i] * ab38[j])) * (ab38[i] * cf38[j] + cf38[i] * ab38[j]);
 					}
 				}
 			}
@@ -1157,7 +1157,7 @@ namespace Torlalia
 					{
 						bs = Math.Log(ab38[i] * ab38[j]);
  
-						returnvar += ra408[i, 13] * ra408[j, 13] * (1.0 - ra408[i, j]) * 
+						returnvar += ra408[i + 1, 13] * ra408[j + 1, 13] * (1.0 - ra408[i, j]) * 
 							(-1.0 / (4.0 * Math.Exp(1.5 * bs)) * (ab38[i] * cf38[j] + cf38[i] * ab38[j]) * (ab38[i] * cf38[j] + cf38[i] * ab38[j]) + 1.0 / (2.0 * Math.Exp(0.5 * bs)) * (ab38[i] * cp38[j] + 2.0 * cf38[i] * cf38[j] + ab38[j] * cp38[i]));
 					}
 				}
@@ -1280,7 +1280,7 @@ namespace Torlalia
 				returnvar += ra408[0, i + 3] * Math.Exp((i - 6) * lnt);
 			}
 
-			ax			=	returnvar * MW + RGC * avar(t, 2) / bvar408 * Math.Log((v + bvar408) / v);
+			ax			=	returnvar * MW + avar(t, 2) / bvar408 * Math.Log((v + bvar408) / v);
 			returnvar	=	ax;
 			
 			return		returnvar;
