@@ -146,7 +146,7 @@ namespace Torlalia
 			}
 			lflag = TEVlflag(f);
 			// Load Flag
-			if (hussflag && char.ToUpper(hhx[0]) == 'Y')
+			if (hussflag && !string.IsNullOrEmpty(hhx) && char.ToUpper(hhx[0]) == 'Y')
 			{
 				liqtevt = string.Format("{0,3:f0}", to_uc(hhxltemp));
 				ltev = fmtstr(null, Properties.Resources.IDTEV_LIQTEMPTEV2, TV_D, 't', liqtevt);
@@ -499,10 +499,9 @@ namespace Torlalia
 						if ((tevload[indvnc] != -1) && (tevload[indvnc] >= lflag) &&(TEVpctbase(tvalve[indvnc].vtype) > tevload[indvnc]))
 						{
 							// fb counts only rows that were actually added to the list box (rcoef
-							// != null), so it is the list box index; indvc1 + fb matches the table
-							// index only while no earlier entry was skipped.
+							// != null), so it is the list box index.
 							lbSelIndex = fb;
-							rvar.indvc = indvc1 + fb;
+							rvar.indvc = indvnc;
 							rvar.tload = tevload[rvar.indvc];
 							break;
 						}
@@ -727,12 +726,17 @@ namespace Torlalia
 		}
 
 		/// <summary>
-		/// index is a list box row and is added directly to indvc1, which holds only while no rows
-		/// between were skipped.
+		/// index is a list box row; table entries without coefficients that produced no row are
+		/// counted back in to find the matching table index.
 		/// </summary>
 		public void SetTEVrvar(int index)
 		{
-			rvar.indvc = (int)(indvc1 + index);
+			int skipped = 0;
+			for (int i = indvc1; i <= indvc1 + index + skipped && i <= indvc2; i++)
+			{
+				if (tvalve[i].rcoef == null) skipped++;
+			}
+			rvar.indvc = (int)(indvc1 + index + skipped);
 			rvar.tload = tevload[rvar.indvc];
 		}
 
