@@ -453,8 +453,10 @@ namespace Torlalia
 
 					// Codes 66, 4141 and 8207 share the R12 limits table but use 'J' charges in
 					// place of 'F'.
-					if (rpin.Refno != 12)
+					if (rpin.Refno != 12) {
 						tcharge = tcharge.Replace ('F', 'J');
+						tcharge1 = tcharge1.Replace ('F', 'J');
+					}
 				} else {
 					if (tktemp > 70.0 || t0temp < 0.0) {
 						flag = false;
@@ -760,8 +762,7 @@ namespace Torlalia
 			for (i = 0; i < index2; i++) {
 				j = distsel [i];
 				// Models flagged NoR410A_Dist are left out of the list for refrigerant code 20,
-				// yet the preselection pass below still walks all of distsel, so its index can
-				// differ from the list position.
+				// so a list position can differ from the distsel index.
 				if (rpin.Refno == 20 && dmodel [j].NoR410A_Dist)
 					continue;
 
@@ -786,6 +787,7 @@ namespace Torlalia
 			lbSelIndex = -1;
 			if (rvar.indvc != TV_SBQ_E) {
 				int d = tvalve [rvar.indvc].csize [1];
+				int row = -1;
 				char c = vtypes [intvtype].ctype;
 
 				// Second pass looks for the first listed model whose inlet fits the valve outlet
@@ -793,6 +795,9 @@ namespace Torlalia
 				// in the size-matching tests.
 				for (i = 0; i < index2; i++) {
 					j = distsel [i];
+					if (rpin.Refno == 20 && dmodel [j].NoR410A_Dist)
+						continue;
+					row++;
 
 					if (c == 'S') {
 						if (dmodel [j].ctype == 'S' &&
@@ -819,14 +824,22 @@ namespace Torlalia
 				// When the loop finishes without a break, i equals index2 and nothing is
 				// preselected, leaving lbSelIndex at -1 and rvar.inddm at TV_SBQ_E.
 				if (i < index2) {
-					lbSelIndex = i;
+					lbSelIndex = row;
 					rvar.inddm = distsel [i];
 				}
 			}
 		}
 
 		public void SetDistmrvar (int index) {
-			rvar.inddm = distsel [index];
+			int i;
+
+			for (i = 0; ; i++) {
+				if (rpin.Refno == 20 && dmodel [distsel [i]].NoR410A_Dist)
+					continue;
+				if (index-- == 0)
+					break;
+			}
+			rvar.inddm = distsel [i];
 		}
 
 		/// <summary>
