@@ -197,8 +197,8 @@ namespace Torlalia {
                     }
                     else {
                         rpin.tpp_vap(ref rpin.tdpv);
-                        // Vapor rows zero muv but keep the muvkm correlation value from tpp_vap.
-                        rpin.tdpv.muv = 0.0;
+                        // Vapor rows keep only the muvkm correlation value from tpp_vap.
+                        rpin.tdpv.mul = rpin.tdpv.muv = 0.0;
                     }
                     outdata3[0] = tvar; 
                     outdata3[1] = vo_uc(rpin.tdpv.v, rpin.Molwt); 
