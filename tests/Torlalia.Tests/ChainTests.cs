@@ -52,6 +52,18 @@ namespace Torlalia.Tests
 			Assert.Contains(d.ScreenOut.Cast<string>(), l => l.TrimStart().StartsWith("40") && l.Contains(" 68.5"));
 		}
 
+		// In the viscosity table by pressure and temperature, rows past saturation show no
+		// liquid viscosity.
+		[Fact]
+		public void TpcViscosityRowsPastSaturationShowNoLiquidViscosity()
+		{
+			var d = Chain();
+			Assert.True(d.tprangeinp("0 80 40", "68.5", 'b'));
+			d.tpc();
+			string row = d.ScreenOut.Cast<string>().Single(l => l.TrimStart().StartsWith("80"));
+			Assert.Equal("0.0000e+000", row.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries)[3]);
+		}
+
 		[Theory]
 		[InlineData(1)]
 		[InlineData(2)]
@@ -63,6 +75,18 @@ namespace Torlalia.Tests
 			Assert.True(d.rlodinp());
 			d.rlcalc(ptype);
 			AssertRows(d, new[] { Resources.IDTAB_RLL, Resources.IDTAB_RLS, Resources.IDTAB_RLD }[ptype - 1]);
+		}
+
+		// With no size within the allowed drop, '?' lists the largest one.
+		[Fact]
+		public void RlcalcWithNoSizeWithinTheDropListsTheLargest()
+		{
+			var d = Chain();
+			d.scap = d.ei_uc(5000);
+			d.rlodstr = "?"; d.rlel = d.li_uc(100); d.rlvh = 0;
+			Assert.True(d.rlodinp());
+			d.rlcalc(2);
+			Assert.StartsWith("8-1/8 ", d.ListBoxOut[0].Trim());
 		}
 
 		[Theory]
@@ -223,6 +247,24 @@ namespace Torlalia.Tests
 			Assert.True(d.noninp());
 			d.distmain();
 			AssertRows(d, Resources.IDTAB_DIST);
+		}
+
+		// A typed tube range with '?' nozzles picks a nozzle for each tube; a row picked takes the
+		// nozzle of its own tube to the distributor models.
+		[Fact]
+		public void DistmainRowOfATubeRangeTakesItsOwnNozzle()
+		{
+			var d = Chain();
+			d.nc = 6; d.tl = d.lis_uc(30);
+			d.todstr = "3/16 5/16"; d.nonstr = "?"; d.hhx = "N";
+			Assert.True(d.todinp());
+			Assert.True(d.noninp());
+			d.distmain();
+			Assert.Matches(@"^3/16 .* 4 ", d.ListBoxOut[0].Trim());
+			d.SetDistrvar(0);
+			d.rvar.indvc = d.rvar.inddm = 99;	// no valve, as the tab's double-click sets it
+			Assert.True(d.dmsolve());
+			Assert.Contains("-6-3/16-4 ", d.ListBoxOut[0]);
 		}
 
 		[Theory]

@@ -77,6 +77,14 @@ namespace Torlalia.Tests
 			}
 		}
 
+		// A solenoid named with its one-letter E prefix is the size after it.
+		[Fact]
+		public void LiquidSolenoidSelectionTakesTheEPrefix()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal("E6S140 [2.8 psi/103%] *High", o.LSolSelect("22", "40", "90", "E6", "5", "Y", "Y"));
+		}
+
 		[Fact]
 		public void CrankCaseSelectionIsOnTheInterface()
 		{

@@ -39,10 +39,15 @@ namespace Torlalia.Tests
 			return d;
 		}
 
-		[Fact]
-		public void TevmainTSelectsAValveForR22()
+		// The heat exchanger setting, with no heat exchanger answer (the TEV dialog asks none),
+		// rates as without it.
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void TevmainTSelectsAValveForR22(bool hussflag)
 		{
 			var d = Tev("22", TevType);
+			d.hussflag = hussflag;
 			d.tevmain('T');
 			Assert.Equal(Resources.IDTAB_TEV, d.tablabel);
 			Assert.InRange(d.lbSelIndex, 0, d.ListBoxOut.Count - 1);
@@ -88,13 +93,16 @@ namespace Torlalia.Tests
 		}
 
 		// TEV tab -> row picked -> distributor (DistDialog input) -> double-click: model -> summary.
-		[Fact]
-		public void DmsolveAfterDistmainListsModelsAndSummaryNamesThem()
+		// R-410A leaves out the models not sold for it, and a row picked is the model it shows.
+		[Theory]
+		[InlineData("22", TevType, 8)]
+		[InlineData("410A", "S", 6)]
+		public void DmsolveAfterDistmainListsModelsAndSummaryNamesThem(string refr, string vtype, int nc)
 		{
-			var d = Tev("22", TevType);
+			var d = Tev(refr, vtype);
 			d.tevmain('T');
 			d.SetTEVrvar(d.lbSelIndex);
-			d.nc = 8;
+			d.nc = nc;
 			d.todstr = "?";
 			Assert.True(d.todinp());
 			d.tl = d.lis_uc(20);
