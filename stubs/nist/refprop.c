@@ -2,7 +2,7 @@
  * refprop.c - STAND-IN for refprop.dll, the NIST REFPROP property library that RefProp.DLLinit
  * loads (a commercial library that can't be had here). build.sh builds it as a Linux shared
  * object named refprop.dll. It exports every routine that DLLinit binds, with the argument
- * layout of the delegate types in RefProp.10.cs (units: K, kPa, mol/L, J/mol, J/mol-K, uPa-s,
+ * layout of the delegate types in RefProp.NISTDelegates.cs (units: K, kPa, mol/L, J/mol, J/mol-K, uPa-s,
  * W/m-K, N/m), and computes with its own simple models:
  *  - the Peng-Robinson equation of state with a constant volume translation, from each fluid's
  *    critical temperature and pressure and acentric factor (fluids.csv of ../shared/reference/
