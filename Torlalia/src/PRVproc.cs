@@ -1665,7 +1665,7 @@ namespace Torlalia
 		public void hpcmain(char HPType)
 		{
 			fr = (NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap));
-			if (eunit == 7)
+			if (eunit == (int)DisplayUnits.P6)
 			{
 				fr = scap;
 			}
@@ -2830,7 +2830,7 @@ namespace Torlalia
 		{
 			ind2dbv = (ind1dbv = nopr);
 			fr = (NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap));
-			if (eunit == 7)
+			if (eunit == (int)DisplayUnits.P6)
 			{
 				fr = scap;
 			}
@@ -2915,7 +2915,7 @@ namespace Torlalia
 		{
 			ind2dbv = (ind1dbv = nopr);
 			fr = (NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap));
-			if (eunit == 7)
+			if (eunit == (int)DisplayUnits.P6)
 			{
 				fr = scap;
 			}
@@ -4572,7 +4572,7 @@ namespace Torlalia
 		{
 			eptype = ptype;
 			fr = (NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap));
-			if (eunit == 7)
+			if (eunit == (int)DisplayUnits.P6)
 			{
 				fr = scap;
 			}

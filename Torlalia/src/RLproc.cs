@@ -443,7 +443,7 @@ namespace Torlalia {
 			fr=NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap);
 			// For this energy unit the capacity is already a mass flow, so the property-based
 			// conversion is overridden.
-			if(eunit == 7) fr=scap;
+			if(eunit == (int)DisplayUnits.P6) fr=scap;
 			epsilon=epssolve();
 			switch(ptype) {
 				case 1:
@@ -589,7 +589,7 @@ namespace Torlalia {
 		//------------------------------------------------------
 		public void carmain() {
 			fr=NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap);
-			if(eunit == 7) fr=scap;
+			if(eunit == (int)DisplayUnits.P6) fr=scap;
 			if(NISTcalcs) {
 				rpin.NISTisen_tv1();
 				hgc=(svar.tsc > svar.te) ? rpin.NISThg_tv(svar.tsc, svar.vsc) : svar.hg;

@@ -2643,7 +2643,7 @@ namespace Torlalia
 
             fr = NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap);
 
-            if (eunit == 7)
+            if (eunit == (int)DisplayUnits.P6)
             {
                 fr = scap;
             }

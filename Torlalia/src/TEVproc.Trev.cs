@@ -476,7 +476,7 @@ namespace Torlalia
             trevbtemp = ti_uc(inpchk(trevbtempstr));
             fr = NISTcalcs ? rpin.NISTfrm(scap) : rpin.frm(scap);
             // For eunit 7, the system capacity is used directly as the flow.
-            if (eunit == 7) fr = scap;
+            if (eunit == (int)DisplayUnits.P6) fr = scap;
 
             ldensity = Units.moll_lbft3(svar.ldensity, rpin.Molwt);
 
