@@ -736,7 +736,7 @@ namespace Torlalia
 			{
 				if (tvalve[i].rcoef == null) skipped++;
 			}
-			rvar.indvc = (int)(indvc1 + index + skipped);
+			rvar.indvc = indvc1 + index + skipped;
 			rvar.tload = tevload[rvar.indvc];
 		}
 
@@ -749,7 +749,7 @@ namespace Torlalia
 		{
 			// Calculation of Mass Flow
 			fr = (NISTcalcs) ? rpin.NISTfrm(scap) : rpin.frm(scap);
-			if (eunit == 7)
+			if (eunit == (int)DisplayUnits.P6)
 			{
 				// For this unit choice, capacity is used as the flow directly.
 				fr = scap;

@@ -43,33 +43,29 @@ namespace Torlalia
 
         private void lb_Click(object sender, EventArgs e)
         {
-            TORLALIAData pd = (TORLALIAData)PgmData;
-
             // Clicking the already selected row clears the selection to -1 and skips the Set call.
-            if (pd.lbSelIndex == lb.SelectedIndex) // toggle index off
+            if (PgmData.lbSelIndex == lb.SelectedIndex) // toggle index off
             {
-                pd.lbSelIndex = lb.SelectedIndex = -1;
+                PgmData.lbSelIndex = lb.SelectedIndex = -1;
                 return;
             }
 
             // This must be stored before the Set call below, because the passback reads it.
-            pd.lbSelIndex = lb.SelectedIndex;       // store for row displays in passback from SetTEVrvar
+            PgmData.lbSelIndex = lb.SelectedIndex;       // store for row displays in passback from SetTEVrvar
 
-            if (pd.tablabel == Properties.Resources.IDTAB_DIST)
-                ((Distproc)PgmData).SetDistrvar(lb.SelectedIndex);
-            else if (pd.tablabel == Properties.Resources.IDTAB_TEV)
+            if (PgmData.tablabel == Properties.Resources.IDTAB_DIST)
+                PgmData.SetDistrvar(lb.SelectedIndex);
+            else if (PgmData.tablabel == Properties.Resources.IDTAB_TEV)
                 PgmData.SetTEVrvar(lb.SelectedIndex);
-            else if (pd.tablabel == Properties.Resources.IDTAB_DISTMODEL)
+            else if (PgmData.tablabel == Properties.Resources.IDTAB_DISTMODEL)
                 PgmData.SetDistmrvar(lb.SelectedIndex);
         }
 
         private void lb_DoubleClick(Object sender, EventArgs e)
         {
-            TORLALIAData pd = (TORLALIAData)PgmData;
- 
-            if (pd.tablabel == Properties.Resources.IDTAB_DIST)                    // dist fault events
+            if (PgmData.tablabel == Properties.Resources.IDTAB_DIST)                    // dist fault events
             {
-                ((TORLALIAData)PgmData).rvar.indvc = ((TORLALIAData)PgmData).rvar.inddm = 99; // assume matrix exists
+                PgmData.rvar.indvc = PgmData.rvar.inddm = TEVproc.TV_SBQ_E; // assume matrix exists
                 if (PgmData.dmsolve())
                 {
                     new ScrOutput(tabControl, PgmData); // create new distproc, since only object is listbox
@@ -78,10 +74,10 @@ namespace Torlalia
                     MessageBox.Show(this, Properties.Resources.ERR_DISTM, Properties.Resources.ERR_CAPTION,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else if (pd.tablabel == Properties.Resources.IDTAB_TEV)
+            else if (PgmData.tablabel == Properties.Resources.IDTAB_TEV)
             {
-                // When indt is 99 nothing is solved and no sheet opens.
-                if (((TORLALIAData)PgmData).rvar.indt != 99)    // auto-solve changed rvar.tin
+                // When indt is TV_SBQ_E nothing is solved and no sheet opens.
+                if (PgmData.rvar.indt != TEVproc.TV_SBQ_E)    // auto-solve changed rvar.tin
                     if (PgmData.dmsolve())
                     {
                         new ScrOutput(tabControl, PgmData); // create new distproc, since only object is listbox
@@ -90,7 +86,7 @@ namespace Torlalia
                         MessageBox.Show(this, Properties.Resources.ERR_DISTM, Properties.Resources.ERR_CAPTION,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else if (pd.tablabel == Properties.Resources.IDTAB_DISTMODEL)          // TEV out
+            else if (PgmData.tablabel == Properties.Resources.IDTAB_DISTMODEL)          // TEV out
             {
                 PgmData.summaryout();
                 new ScrOutput(tabControl, PgmData);                                 // create new dist sheet
