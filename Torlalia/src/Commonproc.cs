@@ -130,7 +130,7 @@ namespace Torlalia
                                 {
                                     ind2=chks(rs2);
                                 }
-                                if ((string.IsNullOrEmpty(rs2)||ind2<0)&&rp2>0)
+                                if (ind2<0&&rp2>0)
                                 {
                                     ind2=chkf(rp2);
                                 }

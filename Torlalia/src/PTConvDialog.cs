@@ -173,7 +173,6 @@ namespace Torlalia
                { 
                    // Unparsable pressure or a failed lookup yields no result: ptstr stays empty.
                    MessageBox.Show(this, ex.Message, Properties.Resources.ERR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                   ((PRVproc)PgmData).ptstr = string.Empty;
                    return;
                }
                 
