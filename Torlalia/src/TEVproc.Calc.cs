@@ -39,35 +39,35 @@ namespace Torlalia
             ListBoxOut.Clear();
             ScreenOut.Add("");
 
-            ScreenOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDTEV_TEVSUMMARY, TV_CBI, 16));
+            ScreenOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDTEV_TEVSUMMARY, 40, 16));
             ScreenOut.Add("");
 
-            s = PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, TV_K, RefProp.getsname(rpin.Refno));
+            s = PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, 29, RefProp.getsname(rpin.Refno));
             v = string.Format("{0,3:f0}", to_uc(svar.tl));
-            ScreenOut.Add(fmtstr(s, Properties.Resources.IDS_LIQTEMP, TV_EG_E, 't', v));
+            ScreenOut.Add(fmtstr(s, Properties.Resources.IDS_LIQTEMP, 70, 't', v));
             v = string.Format("{0,3:f0}", to_uc(svar.te));
-            s = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, TV_D, 't', v);
+            s = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, 31, 't', v);
             // A non-positive tube length is shown as not available instead of a number.
             if (tl > 0.0)
                 v = string.Format("{0,3:f0}", los_uc(tl));
             else
                 v = Properties.Resources.ERR_NA;
-            ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_DISTTUBEL2, TV_EG_E, 'm', v));
+            ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_DISTTUBEL2, 70, 'm', v));
             if (svar.tc > 0.0)
                 v = string.Format("{0,3:f0}", to_uc(svar.tc));
             else
                 v = Properties.Resources.ERR_NA;
-            s = fmtstr(null, Properties.Resources.IDS_CONDTEMP, TV_D, 't', v);
+            s = fmtstr(null, Properties.Resources.IDS_CONDTEMP, 31, 't', v);
             // modfstr replaces '&' with the decimal count for unit group 3 (capacity).
             v = PgmUtils.modfstr("{0,5:f&}", eo_uc(scap), 3);  // 3 is units number for capacity
-            ScreenOut.Add(fmtstr(s, Properties.Resources.IDS_EVAPCAP, TV_EG_E, 'e', v));
+            ScreenOut.Add(fmtstr(s, Properties.Resources.IDS_EVAPCAP, 70, 'e', v));
             ScreenOut.Add("");
             ScreenOut.Add("");
 
             conn = "";
-            // TV_SBQ_E in an index means nothing was selected for that part. The model line then
+            // 99 in an index means nothing was selected for that part. The model line then
             // shows not available.
-            if (rvar.indvc != TV_SBQ_E)
+            if (rvar.indvc != 99)
             {
                 tevbld(ref v, rvar.indvc);
                 tconn(ref conn, tvalve[rvar.indvc].csize[0]);
@@ -82,18 +82,18 @@ namespace Torlalia
             else
                 v = Properties.Resources.ERR_NA;
             s = fmtstr(null, Properties.Resources.IDDIST_TEVMODEL, 13, ' ', v);
-            if (rvar.indvc != TV_SBQ_E)
-                ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_STDOUT, TV_PH, ' ', conn));
+            if (rvar.indvc != 99)
+                ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_STDOUT, 52, ' ', conn));
             else
                 ScreenOut.Add(s);
 
-            if (rvar.inddm != TV_SBQ_E)
+            if (rvar.inddm != 99)
             {
                 distbld(ref v);
                 s = fmtstr(null, Properties.Resources.IDDIST_DIST, 15, ' ', v);
                 dinlet(ref v, rvar.inddm);
-                s = fmtstr(s, Properties.Resources.IDDIST_INLET, TV_PC, ' ', v);
-                ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_NOZTYPE, TV_EBG_E, ' ', dmodel[rvar.inddm].noztype));
+                s = fmtstr(s, Properties.Resources.IDDIST_INLET, 49, ' ', v);
+                ScreenOut.Add(fmtstr(s, Properties.Resources.IDDIST_NOZTYPE, 74, ' ', dmodel[rvar.inddm].noztype));
             }
             else
             {   // SBQ  -  only valve selection
@@ -103,29 +103,29 @@ namespace Torlalia
 
             ////// Pressure drop and capacity as % rating
             s = PgmUtils.fmtstr(null, Properties.Resources.IDTEV_PDSIZING, 19, 16);
-            s = fmtstr(s, "DP", TV_RC, 'p', null, 16);
-            ScreenOut.Add(PgmUtils.fmtstr(s, Properties.Resources.IDTEV_PCTRATING, TV_RI_E, 16));
+            s = fmtstr(s, "DP", 42, 'p', null, 16);
+            ScreenOut.Add(PgmUtils.fmtstr(s, Properties.Resources.IDTEV_PCTRATING, 60, 16));
             ScreenOut.Add("");
 
-            if (rvar.indn != TV_SBQ_E)
+            if (rvar.indn != 99)
             {
                 v = Properties.Resources.IDDIST_DISTTUBEOD2 + " (";
                 if (rpin.Refno != 717)
                     v = v + todf[rvar.indt].str + "):";
                 else
                     v = v + tod717[rvar.indt].str + "):";
-                s = PgmUtils.fmtstr(null, v, TV_K, 8);
+                s = PgmUtils.fmtstr(null, v, 29, 8);
                 // Tube and nozzle drops use pdoe_uc; line and valve drops below use pdo_uc. The
                 // two families stay separate in the total too.
                 pd = pdoe_uc(rvar.tpd);
                 PgmUtils.eftoa(pd, ref v);
-                s = PgmUtils.fmtstr(s, v, TV_BQ, 8);
-                s = PgmUtils.fmtstr(s, rvar.plt.ToString(), TV_F_E, 8);
+                s = PgmUtils.fmtstr(s, v, 43, 8);
+                s = PgmUtils.fmtstr(s, rvar.plt.ToString(), 62, 8);
                 // Tube drop is flagged above 30 or below 3 in internal units.
                 if (rvar.tpd > 30.0f)
-                    s = PgmUtils.fmtstr(s, Torlalia.Properties.Resources.ERR_HIGHF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Torlalia.Properties.Resources.ERR_HIGHF, 63);
                 else if (rvar.tpd < 3.0f)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, 63);
                 ScreenOut.Add(s);                                 // Nozzle and Valve Load
 
                 v = Properties.Resources.IDDIST_NOZZLE2 + " (#";
@@ -133,61 +133,61 @@ namespace Torlalia
                     v = v + noz[rvar.indn].str + "):";
                 else
                     v = v + noz717[rvar.indn].str + "):";
-                s = PgmUtils.fmtstr(null, v, TV_K, 8);
+                s = PgmUtils.fmtstr(null, v, 29, 8);
                 pd = pdoe_uc(rvar.npd);
                 PgmUtils.eftoa(pd, ref v);
-                s = PgmUtils.fmtstr(s, v, TV_BQ, 8);
-                s = PgmUtils.fmtstr(s, rvar.pln.ToString(), TV_F_E, 8);
+                s = PgmUtils.fmtstr(s, v, 43, 8);
+                s = PgmUtils.fmtstr(s, rvar.pln.ToString(), 62, 8);
                 // Nozzle drop is flagged above 55 or below 6 in internal units.
                 if (rvar.npd > 55.0f)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, 63);
                 else if (rvar.npd < 6.0f)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, 63);
                 ScreenOut.Add(s);
             }
-            if (rvar.indvc != TV_SBQ_E)
+            if (rvar.indvc != 99)
             {
                 v = Properties.Resources.IDTEV_HIGHSIDEDP3 + ":";
-                s = PgmUtils.fmtstr(null, v, TV_K, 8);
+                s = PgmUtils.fmtstr(null, v, 29, 8);
                 pd = pdo_uc(llpd);
                 PgmUtils.eftoa(pd, ref v);
-                s = PgmUtils.fmtstr(s, v, TV_BQ, 8);
+                s = PgmUtils.fmtstr(s, v, 43, 8);
                 // Adding 0.5 before the int cast rounds the subcooling to the nearest degree for
                 // non-negative values.
                 v = string.Format("{0 :d}", (int)(tdo_uc(dtsubc) + 0.5)) + getutype('t');
                 conn = "[" + v + "]";
-                s = PgmUtils.fmtstr(s, conn, TV_FB_E, 8);
+                s = PgmUtils.fmtstr(s, conn, 63, 8);
                 // Negative subcooling is flagged low.
                 if (dtsubc < 0.0)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, 63);
                 ScreenOut.Add(s);
 
                 v = Properties.Resources.IDTEV_TEV + ":";
-                s = PgmUtils.fmtstr(null, v, TV_K, 8);
+                s = PgmUtils.fmtstr(null, v, 29, 8);
                 // tdptev is overwritten here with the displayed drop, then converted back so the
                 // 20 to 300 range check is in fixed units.
                 tdptev = pdo_uc(dptev);
                 PgmUtils.eftoa(tdptev, ref v);
-                s = PgmUtils.fmtstr(s, v, TV_BQ, 8);
+                s = PgmUtils.fmtstr(s, v, 43, 8);
                 tdptev = pdie_uc(tdptev);
                 if (tdptev < 20.0)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, TV_EBQ);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_LOWF, 44);
                 else if (tdptev > 300.0)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, TV_EBQ);
-                s = PgmUtils.fmtstr(s, rvar.tload.ToString(), TV_F_E, 8);
-                // A load above TV_PHC_E percent is flagged high.
-                if (rvar.tload > TV_PHC_E)
-                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, TV_FB_E);
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, 44);
+                s = PgmUtils.fmtstr(s, rvar.tload.ToString(), 62, 8);
+                // A load above 107 percent is flagged high.
+                if (rvar.tload > 107)
+                    s = PgmUtils.fmtstr(s, Properties.Resources.ERR_HIGHF, 63);
                 ScreenOut.Add(s);
             }
             // The total is printed only when both the distributor and the valve were selected.
-            if (rvar.indn != TV_SBQ_E && rvar.indvc != TV_SBQ_E)
+            if (rvar.indn != 99 && rvar.indvc != 99)
             {
                 ndp = pdoe_uc(rvar.tpd + rvar.npd) + pdo_uc(llpd + dptev);
                 v = Properties.Resources.IDTEV_TOTAL + ":";
-                s = PgmUtils.fmtstr(null, v, TV_K, 8);
+                s = PgmUtils.fmtstr(null, v, 29, 8);
                 PgmUtils.eftoa(ndp, ref v);
-                s = PgmUtils.fmtstr(s, v, TV_BQ, 8);
+                s = PgmUtils.fmtstr(s, v, 43, 8);
                 ScreenOut.Add("");
                 ScreenOut.Add(s);
             }
@@ -464,7 +464,7 @@ namespace Torlalia
             else
                 v = tevtype;
             s = fmtstr(null, Properties.Resources.IDS_VTYPE, 1, ' ', v);
-            ScreenOut.Add(fmtstr(s, Properties.Resources.IDU_CAPUNITS, TV_SBQ, 'e', null));
+            ScreenOut.Add(fmtstr(s, Properties.Resources.IDU_CAPUNITS, 45, 'e', null));
             ScreenOut.Add("");
 
             io = RefProp.getrefpress(rpin.Refno);
@@ -602,20 +602,20 @@ namespace Torlalia
                 case TV_MC:
                 case TV_MC_E:
                 case TV_EMC:
-                case TV_EMC_E: return TV_D_E;
+                case TV_EMC_E: return 85;
                 case TV_P1:
                 case TV_P1_E:
                 case TV_P1C:
                 case TV_P1C_E:
                 case 2:
-                case TV_R_E: return TV_P1_E;
+                case TV_R_E: return 100;
             }
             return pctbase;
         }
         private int TEVlflag(int vtype)
         {
             int lhi;
-            // Maps valve type to a limit code: 25, TV_W, 0 for the MC family, or TV_CBI by
+            // Maps valve type to a limit code: 25, 30, 0 for the MC family, or 40 by
             // default.
             switch (vtype)
             {
@@ -652,7 +652,7 @@ namespace Torlalia
                 case 30:
                 case 82:
                 case 83:
-                case 84: lhi = TV_W;
+                case 84: lhi = 30;
                     break;
                 case TV_MC:
                 case TV_EMC:
@@ -660,7 +660,7 @@ namespace Torlalia
                 case TV_EMC_E:
                     lhi = 0;
                     break;
-                default: lhi = TV_CBI;
+                default: lhi = 40;
                     break;
             }
 
@@ -680,9 +680,9 @@ namespace Torlalia
 
             /* for pctbase */
             if (svar.te < 255.372223)
-                pctbase = TV_P1_E;
+                pctbase = 100;
             else
-                pctbase = TV_PHC_E;
+                pctbase = 107;
 
             // For R-717 without a given distributor drop, the search starts at the first valve
             // whose equivalent nozzle is large enough.
@@ -735,9 +735,9 @@ namespace Torlalia
                             tevload[indvnc] = (int)(100.0 * tfr / er);
                             TEVpctbase(tvalve[indvnc].vtype);
                             // The first valve under its threshold is chosen. For valvetype 'E' the
-                            // load must also be under TV_C_E.
+                            // load must also be under 75.
                             if (TEVpctbase(tvalve[indvnc].vtype) > tevload[indvnc]
-                                 && (tevload[indvnc] < TV_C_E && valvetype == 'E' || valvetype != 'E'))
+                                 && (tevload[indvnc] < 75 && valvetype == 'E' || valvetype != 'E'))
                                 break;
                         }
                     }

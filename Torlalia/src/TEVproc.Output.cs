@@ -45,11 +45,11 @@ namespace Torlalia
 			ListBoxOut.Clear();
 
 			ScreenOut.Add(string.Empty);
-			ScreenOut.Add(PgmUtils.fmtstr(null, vlstr, TV_CBI, 16));
+			ScreenOut.Add(PgmUtils.fmtstr(null, vlstr, 40, 16));
 			if (NISTcalcs)
 			{
 				vlstr = "(" + Properties.Resources.IDTDP_USENIST + ")";
-				ScreenOut.Add(PgmUtils.fmtstr(null, vlstr, TV_CBI, 16));
+				ScreenOut.Add(PgmUtils.fmtstr(null, vlstr, 40, 16));
 			}
 			ScreenOut.Add(string.Empty);
 			// display operating conditions
@@ -61,32 +61,32 @@ namespace Torlalia
 				case 100:
 				case TV_P1C:
 				case TV_P1C_E:
-					ScreenOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, TV_K, RefProp.getsname(rpin.Refno)));
+					ScreenOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, 29, RefProp.getsname(rpin.Refno)));
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.te));
-					ststr = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, TV_D, 't', vlstr);
+					ststr = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, 31, 't', vlstr);
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.tl));
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_LIQTEMP, TV_EG_E, 't', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_LIQTEMP, 70, 't', vlstr));
 					vlstr = PgmUtils.modfstr("{0,3:f&}", tdo_uc(opsuper), 2);
-					ststr = fmtstr(null, Properties.Resources.IDTEV_OPSUPER, TV_D, 't', vlstr);
+					ststr = fmtstr(null, Properties.Resources.IDTEV_OPSUPER, 31, 't', vlstr);
 					vlstr = PgmUtils.modfstr("{0,3:f&}", pdo_uc(dpd + llpd), 2);
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDTEV_HIGHSIDEDP2, TV_EG_E, 'p', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDTEV_HIGHSIDEDP2, 70, 'p', vlstr));
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.tc));
-					ststr = fmtstr(null, Properties.Resources.IDS_CONDTEMP, TV_D, 't', vlstr);
+					ststr = fmtstr(null, Properties.Resources.IDS_CONDTEMP, 31, 't', vlstr);
 					vlstr = PgmUtils.modfstr("{0,5:f&}", eo_uc(scap), 3);
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_EVAPCAP, TV_EG_E, 'e', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_EVAPCAP, 70, 'e', vlstr));
 					break;
 				default:
-					ststr = PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, TV_K, RefProp.getsname(rpin.Refno));
+					ststr = PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, 29, RefProp.getsname(rpin.Refno));
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.tl));
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_LIQTEMP, TV_EG_E, 't', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_LIQTEMP, 70, 't', vlstr));
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.te));
-					ststr = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, TV_D, 't', vlstr);
+					ststr = fmtstr(null, Properties.Resources.IDS_EVAPTEMP, 31, 't', vlstr);
 					vlstr = PgmUtils.modfstr("{0,3:f&}", pdo_uc(dpd + llpd), 2);
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDTEV_HIGHSIDEDP2, TV_EG_E, 'p', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDTEV_HIGHSIDEDP2, 70, 'p', vlstr));
 					vlstr = string.Format("{0,3:f0}", to_uc(svar.tc));
-					ststr = fmtstr(null, Properties.Resources.IDS_CONDTEMP, TV_D, 't', vlstr);
+					ststr = fmtstr(null, Properties.Resources.IDS_CONDTEMP, 31, 't', vlstr);
 					vlstr = PgmUtils.modfstr("{0,5:f&}", eo_uc(scap), 3);
-					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_EVAPCAP, TV_EG_E, 'e', vlstr));
+					ScreenOut.Add(fmtstr(ststr, Properties.Resources.IDS_EVAPCAP, 70, 'e', vlstr));
 					break;
 			}
 			ScreenOut.Add(string.Empty);
@@ -149,9 +149,9 @@ namespace Torlalia
 			if (hussflag && !string.IsNullOrEmpty(hhx) && char.ToUpper(hhx[0]) == 'Y')
 			{
 				liqtevt = string.Format("{0,3:f0}", to_uc(hhxltemp));
-				ltev = fmtstr(null, Properties.Resources.IDTEV_LIQTEMPTEV2, TV_D, 't', liqtevt);
-				ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_DPTEV, TV_EG_E, 'p', ltdptev));
-				ltev = fmtstr(null, Properties.Resources.IDTEV_SUBCOOLTEV, TV_D, 't', ltsubc);
+				ltev = fmtstr(null, Properties.Resources.IDTEV_LIQTEMPTEV2, 31, 't', liqtevt);
+				ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_DPTEV, 70, 'p', ltdptev));
+				ltev = fmtstr(null, Properties.Resources.IDTEV_SUBCOOLTEV, 31, 't', ltsubc);
 				switch (f)
 				{
 					case TV_W:
@@ -168,21 +168,21 @@ namespace Torlalia
 						ScreenOut.Add(ltev);
 						break;
 					default:
-						ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_SUGTCHARGE, TV_EG_E, ' ', vlstr));
+						ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_SUGTCHARGE, 70, ' ', vlstr));
 						break;
 				}
 			}
 			else
 			{
-				ltev = fmtstr(null, Properties.Resources.IDTEV_SUBCOOLTEV, TV_D, 't', ltsubc);
-				ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_DPTEV, TV_EG_E, 'p', ltdptev));
+				ltev = fmtstr(null, Properties.Resources.IDTEV_SUBCOOLTEV, 31, 't', ltsubc);
+				ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_DPTEV, 70, 'p', ltdptev));
 				switch (f)
 				{
 					case 46:
 					case 100:
 					case TV_P1C:
 					case TV_P1C_E:
-						ScreenOut.Add(PgmUtils.fmtstr(null, fmtstr(Properties.Resources.IDTEV_SETTING, ' ', string.Format("{0,4:f1}", p1settingcalc())), TV_CBI, 16));
+						ScreenOut.Add(PgmUtils.fmtstr(null, fmtstr(Properties.Resources.IDTEV_SETTING, ' ', string.Format("{0,4:f1}", p1settingcalc())), 40, 16));
 						break;
 					case TV_W:
 					case TV_W_E:
@@ -193,7 +193,7 @@ namespace Torlalia
 					case TV_RI_E:
 						break;
 					default:
-						ScreenOut.Add(PgmUtils.fmtstr(null, fmtstr(Properties.Resources.IDTEV_SUGTCHARGE, ' ', vlstr), TV_CBI, 16));
+						ScreenOut.Add(PgmUtils.fmtstr(null, fmtstr(Properties.Resources.IDTEV_SUGTCHARGE, ' ', vlstr), 40, 16));
 						break;
 				}
 			}
@@ -207,11 +207,11 @@ namespace Torlalia
 				case TV_EMC:
 				case TV_EMC_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_PERCENTOFL, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_PERCENTOFL, 59, 16));
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_DESC, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_TOTALCAP, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_BLEED, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_TOTALCAP, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_BLEED, 59, 16));
 					break;
 				case 33:
 				case 87:
@@ -220,28 +220,28 @@ namespace Torlalia
 				case TV_SQ:
 				case TV_SQ_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_NOMVALVE, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_NOMVALVE, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, 59, 16));
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_DESC, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_CAPACITYT, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_CAPACITYT, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, 59, 16));
 					break;
 				case 46:
 				case 100:
 				case TV_P1C:
 				case TV_P1C_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_VALVE, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_VALVE, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, 59, 16));
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_DESC, 19, 16);
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_STROKE, TV_EFE, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, TV_I_E, 16));
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_STROKE, 39, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, 59, 16));
 					break;
 				default:
-					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, TV_K, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, TV_PC, 16));
-					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_DESC, TV_K, 16);
-					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, TV_PC, 16));
+					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 29, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_PERCENTOF, 49, 16));
+					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_DESC, 29, 16);
+					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, 49, 16));
 					break;
 			}
 			ScreenOut.Add(string.Empty);
@@ -269,9 +269,9 @@ namespace Torlalia
 					llen = 10;
 					break;
 				default:
-					llen = TV_O;
-					ptype = TV_PHC;
-					stype = TV_PN;
+					llen = 26;
+					ptype = 53;
+					stype = 48;
 					break;
 			}
 
@@ -401,14 +401,14 @@ namespace Torlalia
 					// These assignments persist across iterations because stype and ptype are only
 					// set in the switch before the loop and here, so column positions for later
 					// rows depend on the type of earlier rows.
-					stype = TV_ER_E;
-					ptype = TV_FB_E;
-					vlstr = PgmUtils.fmtstr(vlstr, vncStr, TV_EF);
+					stype = 57;
+					ptype = 63;
+					vlstr = PgmUtils.fmtstr(vlstr, vncStr, 38);
 				}
 				if (f == 36 || f == 90 || f == TV_EMC || f == TV_EMC_E)
 				{
-					stype = TV_EMC;
-					ptype = TV_BQ;
+					stype = 37;
+					ptype = 43;
 				}
 
 
@@ -418,10 +418,10 @@ namespace Torlalia
 					case 100:
 					case TV_P1C:
 					case TV_P1C_E:
-						stype = TV_ER_E;
-						ptype = TV_FB_E;
+						stype = 57;
+						ptype = 63;
 						ststr = string.Format("{0,6:f3}", p1stroke);
-						vlstr = PgmUtils.fmtstr(vlstr, ststr, TV_EMC);
+						vlstr = PgmUtils.fmtstr(vlstr, ststr, 37);
 						break;
 				}
 				// A load of -1 marks a valve whose load could not be computed; it is shown as
@@ -448,7 +448,7 @@ namespace Torlalia
 				}
 				else
 				{
-					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.ERR_UNDEF, TV_ER_E);
+					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.ERR_UNDEF, 57);
 				}
 				switch (f)
 				{
@@ -459,12 +459,12 @@ namespace Torlalia
 						if (bpload[indvnc] != -1)
 						{
 							ststr = string.Format("{0,4:d}", bpload[indvnc]);
-							vlstr = PgmUtils.fmtstr(vlstr, ststr, TV_ER_E);
+							vlstr = PgmUtils.fmtstr(vlstr, ststr, 57);
 							// Bleed load is checked only against the high limit; there is no low
 							// check for bleed.
-							if (bpload[indvnc] > TV_C_E)
+							if (bpload[indvnc] > 75)
 							{
-								vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.ERR_HIGHF, TV_FB_E);
+								vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.ERR_HIGHF, 63);
 								ErrFlag = true;
 							}
 						}
@@ -474,7 +474,7 @@ namespace Torlalia
 			}
 
 			// display selected valve
-			rvar.indvc = TV_SBQ_E;
+			rvar.indvc = 99;
 			// -1 tells the caller that no row is selected.
 			lbSelIndex = -1;
 

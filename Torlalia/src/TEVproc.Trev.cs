@@ -13,8 +13,8 @@ namespace Torlalia
             string str_modf = string.Empty;
             string str_modt = string.Empty;
 
-            // TV_SBQ_E marks "no model found" and stays in rvar.inddm if nothing matches.
-            rvar.inddm = TV_SBQ_E;
+            // 99 marks "no model found" and stays in rvar.inddm if nothing matches.
+            rvar.inddm = 99;
 
             if (rpin.Refno != 717)	//	1  --  2  --  3  --
             {
@@ -30,7 +30,7 @@ namespace Torlalia
             for (i = 0; i < nodmodel; ++i)
             {
                 // The first model in dmodel order that passes every test wins, because rvar.inddm
-                // is only assigned while it still holds TV_SBQ_E. Reordering the table changes
+                // is only assigned while it still holds 99. Reordering the table changes
                 // which model is picked.
                 if (r717 == dmodel[i].r717dist && sideconn == dmodel[i].sctype && noz <= dmodel[i].maxnoz && noz >= dmodel[i].minnoz && csize == dmodel[i].csize && ctype == dmodel[i].ctype)
                 {
@@ -41,7 +41,7 @@ namespace Torlalia
                         // distributors.
                         if (sideconn || (!sideconn && dmodel[i].noztype[0] != 'K'))
                         {
-                            if (rvar.inddm == TV_SBQ_E)
+                            if (rvar.inddm == 99)
                             {
                                 // rvar.indt selects the tube-size capacity column compared against
                                 // nc. Any other value leaves the model unselected.
@@ -78,7 +78,7 @@ namespace Torlalia
                 }
             }
 
-            if (rvar.inddm == TV_SBQ_E)
+            if (rvar.inddm == 99)
             {
                 dm = Torlalia.Properties.Resources.ERR_COM26;
             }
@@ -97,7 +97,7 @@ namespace Torlalia
             }
 
             // 'K' nozzle types add no suffix to the model string.
-            if (nozzletype && rvar.inddm != TV_SBQ_E)
+            if (nozzletype && rvar.inddm != 99)
             {
                 if (dmodel[rvar.inddm].noztype[0] != 'K')
                 {
@@ -159,7 +159,7 @@ namespace Torlalia
             str_btemp = string.Format("{0,3:f0}", (los_uc(tl)));
             var str_screen = fmtstr(null, Torlalia.Properties.Resources.IDS_VTYPE, 1, ' ', "Y1037");
 
-            ScreenOut.Add(fmtstr(str_screen, Torlalia.Properties.Resources.IDU_CAPUNITS, TV_SBQ, 'e', null));
+            ScreenOut.Add(fmtstr(str_screen, Torlalia.Properties.Resources.IDU_CAPUNITS, 45, 'e', null));
             ScreenOut.Add(string.Empty);
 
             var ui = RefProp.getrefpress(rpin.Refno);
@@ -292,7 +292,7 @@ namespace Torlalia
         {
             int i;
             // Empty capacity entries are skipped, so the list only holds selectable values.
-            System.Text.StringBuilder str = new System.Text.StringBuilder(TV_O_E);
+            System.Text.StringBuilder str = new System.Text.StringBuilder(80);
             for (i = 0; i < notrev; ++i)
             {
                 if (!string.IsNullOrEmpty(y1037[i].vcstr))
@@ -345,32 +345,32 @@ namespace Torlalia
             ScreenOut.Clear();
             ListBoxOut.Clear();
             ScreenOut.Add(string.Empty);
-            ScreenOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTEV_TREVDATA, TV_CBI, 16));
+            ScreenOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTEV_TREVDATA, 40, 16));
 
             if (NISTcalcs)
             {
                 str1 = "(" + Torlalia.Properties.Resources.IDTDP_USENIST + ")";
-                ScreenOut.Add(PgmUtils.fmtstr(null, str1, TV_CBI, 16));
+                ScreenOut.Add(PgmUtils.fmtstr(null, str1, 40, 16));
             }
 
             ScreenOut.Add(string.Empty);
 
-            ScreenOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_REFR_R, TV_K, RefProp.getsname(rpin.Refno)));
+            ScreenOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_REFR_R, 29, RefProp.getsname(rpin.Refno)));
 
             str1 = string.Format("{0,3:f0}", (to_uc(svar.te)));
-            var str_s = fmtstr(null, Torlalia.Properties.Resources.IDS_EVAPTEMP, TV_D, 't', str1);
+            var str_s = fmtstr(null, Torlalia.Properties.Resources.IDS_EVAPTEMP, 31, 't', str1);
             str1 = string.Format("{0,3:f0}", (to_uc(svar.tl)));
-            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_LIQTEMP, TV_EG_E, 't', str1));
+            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_LIQTEMP, 70, 't', str1));
 
             str1 = string.Format("{0,3:f0}", to_uc(svar.tc));
-            str_s = fmtstr(null, Torlalia.Properties.Resources.IDS_CONDTEMP, TV_D, 't', str1);
+            str_s = fmtstr(null, Torlalia.Properties.Resources.IDS_CONDTEMP, 31, 't', str1);
             str1 = string.Format("{0,3:f0}", to_uc(svar.tsc));
-            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_SVAPTEMP2, TV_EG_E, 't', str1));
+            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_SVAPTEMP2, 70, 't', str1));
 
             str1 = string.Format("{0,3:f0}", to_uc(trevbtemp));
-            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_TREVSET2, TV_D, 't', str1);
+            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_TREVSET2, 31, 't', str1);
             str1 = PgmUtils.modfstr("{0,5:f&}", eo_uc(scap), 3);
-            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_SYSCAP, TV_EG_E, 'e', str1));
+            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDS_SYSCAP, 70, 'e', str1));
             ScreenOut.Add(string.Empty);
 
             // A negative pressure margin means the liquid pressure is below the bubble pressure at
@@ -385,21 +385,21 @@ namespace Torlalia
                 str1 = string.Format("{0,3:f0}", tdo_uc(dtsubc));
             }
 
-            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_SUBCOOLTREV, TV_D, 't', str1);
+            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_SUBCOOLTREV, 31, 't', str1);
             str1 = string.Format("{0 :f0}", pdo_uc(dptrev));
-            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDTEV_DPTREV, TV_EG_E, 'p', str1));
+            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDTEV_DPTREV, 70, 'p', str1));
 
             str1 = string.Format("{0,3:f0}", (to_uc(svar.td)));
-            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_BTLDESUP, TV_D, 't', str1);
+            str_s = fmtstr(null, Torlalia.Properties.Resources.IDTEV_BTLDESUP, 31, 't', str1);
             str1 = PgmUtils.modfstr("{0,5:f&}", eo_uc(Units.ton_kw(dsprload)), 3);
-            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDPRV_DESUPER, TV_EG_E, 'e', str1));
+            ScreenOut.Add(fmtstr(str_s, Torlalia.Properties.Resources.IDPRV_DESUPER, 70, 'e', str1));
             ScreenOut.Add(string.Empty);
 
-            str_s = PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_VALVE, TV_K, 16);
-            ScreenOut.Add(PgmUtils.fmtstr(str_s, Torlalia.Properties.Resources.IDS_PERCENTOF, TV_PC, 16));
+            str_s = PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_VALVE, 29, 16);
+            ScreenOut.Add(PgmUtils.fmtstr(str_s, Torlalia.Properties.Resources.IDS_PERCENTOF, 49, 16));
 
-            str_s = PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_DESC, TV_K, 16);
-            ScreenOut.Add(PgmUtils.fmtstr(str_s, Torlalia.Properties.Resources.IDS_RATECAP, TV_PC, 16));
+            str_s = PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDS_DESC, 29, 16);
+            ScreenOut.Add(PgmUtils.fmtstr(str_s, Torlalia.Properties.Resources.IDS_RATECAP, 49, 16));
             ScreenOut.Add(string.Empty);
 
             // With no desuperheating load, no valve rows are listed, only the not-required
@@ -411,23 +411,23 @@ namespace Torlalia
                     str0 = string.Format("Y1037-FV-{0}", y1037[indvnc].vcstr);
                     str1 = PgmUtils.fmtstr(null, str0, 24);
                     str0 = string.Format("{0,4:d}", trevload[indvnc]);
-                    str1 = PgmUtils.fmtstr(str1, str0, TV_PN);
+                    str1 = PgmUtils.fmtstr(str1, str0, 48);
 
                     // A valve is flagged when it loads above pctbasetrev or below 20 percent.
                     // Either flag triggers the warning text.
                     if (trevload[indvnc] > pctbasetrev)
                     {
-                        str1 = PgmUtils.fmtstr(str1, Torlalia.Properties.Resources.ERR_HIGHF, TV_PHC);
+                        str1 = PgmUtils.fmtstr(str1, Torlalia.Properties.Resources.ERR_HIGHF, 53);
                         warnflag = true;
                     }
                     else if (trevload[indvnc] < 20)
                     {
-                        str1 = PgmUtils.fmtstr(str1, Torlalia.Properties.Resources.ERR_LOWF, TV_PHC);
+                        str1 = PgmUtils.fmtstr(str1, Torlalia.Properties.Resources.ERR_LOWF, 53);
                         warnflag = true;
                     }
 
                     ListBoxOut.Add(str1);
-                    ListBoxOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTREV_R22MESSAGE, TV_CBI, 16));
+                    ListBoxOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTREV_R22MESSAGE, 40, 16));
                 }
 
                 // set listbox item selection highlight
@@ -455,7 +455,7 @@ namespace Torlalia
             }
             else
             {
-                ListBoxOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTEV_DNR, TV_CBI, 16));
+                ListBoxOut.Add(PgmUtils.fmtstr(null, Torlalia.Properties.Resources.IDTEV_DNR, 40, 16));
             }
 
             // output warnings
@@ -581,7 +581,7 @@ namespace Torlalia
         public string tevncap()
         {
             int i;
-            System.Text.StringBuilder str = new System.Text.StringBuilder(TV_O_E);
+            System.Text.StringBuilder str = new System.Text.StringBuilder(80);
             for (i = 0; i < nocap; ++i)
             {
                 if (!string.IsNullOrEmpty(tvalve[i].vcstr))
@@ -596,7 +596,7 @@ namespace Torlalia
         public string tevtypes()
         {
             int i, k;
-            System.Text.StringBuilder str = new System.Text.StringBuilder(TV_O_E);
+            System.Text.StringBuilder str = new System.Text.StringBuilder(80);
 
             var strlist = new System.Collections.ArrayList();
 

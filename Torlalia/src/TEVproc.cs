@@ -249,7 +249,7 @@ namespace Torlalia
 			if (RefProp.R22TEVsub (rpin.Refno)) {
 				if (tktemp > 70.0 || t0temp < -80.0) {
 					flag = false;
-					etemperr (TV_EG_E, -80, out i, out j);
+					etemperr (70, -80, out i, out j);
 				} else if (tktemp >= -40.0) {
 					nortemp = r22stemp.GetLength (0);
 					rtemp = r22stemp;
@@ -294,7 +294,7 @@ namespace Torlalia
 			} else if (RefProp.R410ATEVsub (rpin.Refno)) {
 				if (tktemp > 70.0 || t0temp < -10.0) {
 					flag = false;
-					etemperr (TV_EG_E, -10, out i, out j);
+					etemperr (70, -10, out i, out j);
 				} else {
 					nortemp = r22stemp.GetLength (0);
 					rtemp = r22stemp;
@@ -307,7 +307,7 @@ namespace Torlalia
 			} else if (RefProp.R502TEVsub(rpin.Refno)) {
 				if (tktemp > 70.0 || t0temp < -80.0) {
 					flag = false;
-					etemperr (TV_EG_E, -80, out i, out j);
+					etemperr (70, -80, out i, out j);
 				} else if (tktemp >= -40.0) {
 					nortemp = r502stemp.GetLength (0);
 					rtemp = r502stemp;
@@ -343,27 +343,27 @@ namespace Torlalia
 
 				// The R502-family charge codes are written with 'S' and renamed per refrigerant
 				// code by swapping that letter.
-				if (rpin.Refno == TV_PEC)
+				if (rpin.Refno == 50)
 					tcharge = tcharge.Replace ('S', 'P');
 				else if (rpin.Refno == 502)
 					tcharge = tcharge.Replace ('S', 'R');
-				else if (rpin.Refno == TV_O_E)
+				else if (rpin.Refno == 80)
 					tcharge = tcharge.Replace ('S', 'L');
 
 				// tcharge1 is renamed the same way, but only when a second charge was chosen.
 				if (!string.IsNullOrEmpty (tcharge1)) {
-					if (rpin.Refno == TV_PEC)
+					if (rpin.Refno == 50)
 						tcharge1 = tcharge1.Replace ('S', 'P');
 					else if (rpin.Refno == 502)
 						tcharge1 = tcharge1.Replace ('S', 'R');
-					else if (rpin.Refno == TV_O_E)
+					else if (rpin.Refno == 80)
 						tcharge1 = tcharge1.Replace ('S', 'L');
 				}
 
 			} else if (rpin.Refno == 124) {
 				if (tktemp > 70.0 || t0temp < 30.0) {
 					flag = false;
-					etemperr (TV_EG_E, TV_W, out i, out j);
+					etemperr (70, 30, out i, out j);
 				} else {
 					nortemp = r124temp.GetLength (0);
 					rtemp = r124temp;
@@ -373,7 +373,7 @@ namespace Torlalia
 			} else if (rpin.Refno == 6001) {
 				if (tktemp > 70.0 || t0temp < 0.0) {
 					flag = false;
-					etemperr (TV_EG_E, 0, out i, out j);
+					etemperr (70, 0, out i, out j);
 				} else {
 					nortemp = r12stemp.GetLength (0);
 					rtemp = r12stemp;
@@ -384,7 +384,7 @@ namespace Torlalia
 				if (rpin.Refno == 134 || rpin.Refno == 1234) {
 					if (tktemp > 70.0 || t0temp < -20.0) {
 						flag = false;
-						etemperr (TV_EG_E, -20, out i, out j);
+						etemperr (70, -20, out i, out j);
 					} else {
 						nortemp = r134atemp.GetLength (0);
 						rtemp = r134atemp;
@@ -413,11 +413,11 @@ namespace Torlalia
 				} else if (rpin.Refno == 12 || rpin.Refno == 66 || rpin.Refno == 4141 || rpin.Refno == 8207) {
 					if ((tktemp > 70.0 || t0temp < -60.0) && rpin.Refno == 12) {
 						flag = false;
-						etemperr (TV_EG_E, -60, out i, out j);
+						etemperr (70, -60, out i, out j);
 					} else if ((tktemp > 70.0 || t0temp < -40.0) &&
 						(rpin.Refno == 66 || rpin.Refno == 4141 || rpin.Refno == 8207)) {
 						flag = false;
-						etemperr (TV_EG_E, -40, out i, out j);
+						etemperr (70, -40, out i, out j);
 					} else if (tktemp >= -40.0) {
 						nortemp = r12stemp.GetLength (0);
 						rtemp = r12stemp;
@@ -460,7 +460,7 @@ namespace Torlalia
 				} else {
 					if (tktemp > 70.0 || t0temp < 0.0) {
 						flag = false;
-						etemperr (TV_EG_E, 0, out i, out j);
+						etemperr (70, 0, out i, out j);
 					} else {
 						nortemp = r12stemp.GetLength (0);
 						rtemp = r12stemp;
@@ -482,14 +482,14 @@ namespace Torlalia
 						}
 					}
 
-					if (rpin.Refno != TV_EFE)
+					if (rpin.Refno != 39)
 						tcharge = tcharge.Replace ('X', 'J');
 				}
 			} else {
 				if (rpin.Refno == 500) {
 					if (tktemp > 70.0 || t0temp < 0.0) {
 						flag = false;
-						etemperr (TV_EG_E, 0, out i, out j);
+						etemperr (70, 0, out i, out j);
 					} else {
 						nortemp = r500temp.GetLength (0);
 						rtemp = r500temp;
@@ -513,7 +513,7 @@ namespace Torlalia
 				} else if (rpin.Refno == 717) {
 					if (tktemp > 40.0 || t0temp < -30.0) {
 						flag = false;
-						etemperr (TV_CBI, -30, out i, out j);
+						etemperr (40, -30, out i, out j);
 					} else {
 						nortemp = r717temp.GetLength (0);
 						rtemp = r717temp;
@@ -691,9 +691,9 @@ namespace Torlalia
 			if (bp != 0)
 				s += String.Format ("-BP/{0 :d}", bp);
 
-			// The text is cut to TV_V characters so it fits its column.
-			if (s.Length > TV_V)
-				s = s.Substring (0, TV_V);
+			// The text is cut to 28 characters so it fits its column.
+			if (s.Length > 28)
+				s = s.Substring (0, 28);
 		}
 
 		/// <summary>
@@ -717,14 +717,14 @@ namespace Torlalia
 			ztemp = string.Format ("{0,3:d}", nc);
             ScreenOut.Add(this.fmtstr(str, Resources.IDDIST_NOCIRCUIT, 70, ' ', ztemp));
 
-			if (rvar.indvc != TV_SBQ_E) {
+			if (rvar.indvc != 99) {
                 tevbld(ref ztemp, rvar.indvc);
 			}
 			else ztemp = Resources.ERR_NA;
 			str = this.fmtstr (null, Resources.IDDIST_TEVMODEL, 17, ' ', ztemp);
             ScreenOut.Add(this.fmtstr(str, Resources.IDDIST_DISTTUBEOD, 70, ' ', todf[rvar.indt].str));
 
-			if (rvar.indvc != TV_SBQ_E) {
+			if (rvar.indvc != 99) {
 				ztemp = string.Empty;
 				tconn (ref ztemp, tvalve[rvar.indvc].csize [1]);
 				tctype (ref ztemp);
@@ -782,10 +782,10 @@ namespace Torlalia
 				ListBoxOut.Add (PgmUtils.fmtstr (s, str, 68, 16));
 			}
 
-			// TV_SBQ_E is used as the "none selected" value for both rvar.inddm and rvar.indvc.
-			rvar.inddm = TV_SBQ_E;
+			// 99 is used as the "none selected" value for both rvar.inddm and rvar.indvc.
+			rvar.inddm = 99;
 			lbSelIndex = -1;
-			if (rvar.indvc != TV_SBQ_E) {
+			if (rvar.indvc != 99) {
 				int d = tvalve [rvar.indvc].csize [1];
 				int row = -1;
 				char c = vtypes [intvtype].ctype;
@@ -822,7 +822,7 @@ namespace Torlalia
 				}
 
 				// When the loop finishes without a break, i equals index2 and nothing is
-				// preselected, leaving lbSelIndex at -1 and rvar.inddm at TV_SBQ_E.
+				// preselected, leaving lbSelIndex at -1 and rvar.inddm at 99.
 				if (i < index2) {
 					lbSelIndex = row;
 					rvar.inddm = distsel [i];

@@ -65,7 +65,7 @@ namespace Torlalia
         {
             if (PgmData.tablabel == Properties.Resources.IDTAB_DIST)                    // dist fault events
             {
-                PgmData.rvar.indvc = PgmData.rvar.inddm = TEVproc.TV_SBQ_E; // assume matrix exists
+                PgmData.rvar.indvc = PgmData.rvar.inddm = 99; // assume matrix exists
                 if (PgmData.dmsolve())
                 {
                     new ScrOutput(tabControl, PgmData); // create new distproc, since only object is listbox
@@ -76,8 +76,8 @@ namespace Torlalia
             }
             else if (PgmData.tablabel == Properties.Resources.IDTAB_TEV)
             {
-                // When indt is TV_SBQ_E nothing is solved and no sheet opens.
-                if (PgmData.rvar.indt != TEVproc.TV_SBQ_E)    // auto-solve changed rvar.tin
+                // When indt is 99 nothing is solved and no sheet opens.
+                if (PgmData.rvar.indt != 99)    // auto-solve changed rvar.tin
                     if (PgmData.dmsolve())
                     {
                         new ScrOutput(tabControl, PgmData); // create new distproc, since only object is listbox

@@ -262,7 +262,7 @@ namespace Torlalia.Tests
 			d.distmain();
 			Assert.Matches(@"^3/16 .* 4 ", d.ListBoxOut[0].Trim());
 			d.SetDistrvar(0);
-			d.rvar.indvc = d.rvar.inddm = TEVproc.TV_SBQ_E;	// no valve, as the tab's double-click sets it
+			d.rvar.indvc = d.rvar.inddm = 99;	// no valve, as the tab's double-click sets it
 			Assert.True(d.dmsolve());
 			Assert.Contains("-6-3/16-4 ", d.ListBoxOut[0]);
 		}

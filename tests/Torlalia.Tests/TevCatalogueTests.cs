@@ -76,7 +76,7 @@ namespace Torlalia.Tests
 					d.tevidfnvt();
 				}
 				d.tevmain(mode == 'E' ? 'E' : 'T');
-				if (d.rvar.indvc == TEVproc.TV_SBQ_E || d.lbSelIndex < 0)
+				if (d.rvar.indvc == 99 || d.lbSelIndex < 0)
 					failed.Add(job);
 			}
 			Assert.Empty(failed);
