@@ -607,7 +607,7 @@ namespace Torlalia
                 case TV_P1_E:
                 case TV_P1C:
                 case TV_P1C_E:
-                case 2:
+                case TV_R:
                 case TV_R_E: return 100;
             }
             return pctbase;
@@ -619,40 +619,40 @@ namespace Torlalia
             // default.
             switch (vtype)
             {
-                case 1:
-                case 11:
-                case 12:
-                case 13:
-                case 14:
-                case 19:
-                case 20:
-                case 26:
-                case 41:
-                case 42:
-                case 43:
-                case 44:
-                case 45:
-                case 55:
-                case 65:
-                case 66:
-                case 67:
-                case 68:
-                case 73:
-                case 74:
-                case 80:
-                case 95:
-                case 96:
-                case 97:
-                case 98:
-                case 99:
+                case TV_BBI:
+                case TV_BF:
+                case TV_EBF:
+                case TV_SBF:
+                case TV_EBS:
+                case TV_BG:
+                case TV_EBG:
+                case TV_O:
+                case TV_CBBI:
+                case TV_RC:
+                case TV_BQ:
+                case TV_EBQ:
+                case TV_SBQ:
+                case TV_BBI_E:
+                case TV_BF_E:
+                case TV_EBF_E:
+                case TV_SBF_E:
+                case TV_EBS_E:
+                case TV_BG_E:
+                case TV_EBG_E:
+                case TV_O_E:
+                case TV_CBBI_E:
+                case TV_RC_E:
+                case TV_BQ_E:
+                case TV_EBQ_E:
+                case TV_SBQ_E:
                 case TV_SEI: lhi = 25;
                     break;
-                case 28:
-                case 29:
-                case 30:
-                case 82:
-                case 83:
-                case 84: lhi = 30;
+                case TV_V:
+                case TV_K:
+                case TV_W:
+                case TV_V_E:
+                case TV_K_E:
+                case TV_W_E: lhi = 30;
                     break;
                 case TV_MC:
                 case TV_EMC:
@@ -828,9 +828,9 @@ namespace Torlalia
                     vdesc = vdesc == null ? "" : vdesc;
                 switch (i)
                 {
-                    case 33:
-                    case 34:
-                    case 35:
+                    case TV_Q:
+                    case TV_EQ:
+                    case TV_SQ:
                     case TV_MC:
                     case TV_EMC:
                     case TV_BQ:
@@ -838,13 +838,13 @@ namespace Torlalia
                     case TV_SBQ:
                     case TV_P1:
                     case TV_P1C:
-                    case 87:
-                    case 88:
-                    case 89:
+                    case TV_Q_E:
+                    case TV_EQ_E:
+                    case TV_SQ_E:
                     case TV_MC_E:
                     case TV_EMC_E:
-                    case 97:
-                    case 98:
+                    case TV_BQ_E:
+                    case TV_EBQ_E:
                     case TV_SBQ_E:
                     case TV_P1_E:
                     case TV_P1C_E:
@@ -860,14 +860,14 @@ namespace Torlalia
             // Most types end with "E-"; the listed ones end with a plain '-'.
             switch (i)
             {
-                case 7:
-                case 8:
-                case 15:
-                case 16:
+                case TV_NI:
+                case TV_F:
+                case TV_G:
+                case TV_EG:
                 case TV_EF:
-                case 61:
+                case TV_NI_E:
                 case TV_F_E:
-                case 69:
+                case TV_G_E:
                 case TV_EG_E:
                 case TV_EF_E:
                     vdesc += '-';

@@ -53,24 +53,24 @@ namespace Torlalia
                 if (vfound)
                 {
                     // When dpd is nonzero, some valve type indices are swapped for a paired index
-                    // before the table check runs. Cases 7 and 61 also set tevtype to "i", so any
-                    // later use of tevtype sees that model name instead of the one entered.
+                    // before the table check runs. Cases TV_NI and TV_NI_E also set tevtype to "i", so
+                    // any later use of tevtype sees that model name instead of the one entered.
                     switch (vc)
                     {
-                        case 7:
+                        case TV_NI:
                             vc = 5;
                             tevtype = "i";
                             break;
 
-                        case 8:
+                        case TV_F:
                             vc = 10;
                             break;
 
-                        case 15:
+                        case TV_G:
                             vc = 17;
                             break;
 
-                        case 16:
+                        case TV_EG:
                             vc = 18;
                             break;
 
@@ -78,24 +78,24 @@ namespace Torlalia
                             vc = TV_EFE;
                             break;
 
-                        case 61:
+                        case TV_NI_E:
                             vc = TV_I_E;
                             tevtype = "i";
                             break;
 
-                        case 62:
+                        case TV_F_E:
                             vc = TV_FE_E;
                             break;
 
-                        case 69:
+                        case TV_G_E:
                             vc = TV_GE_E;
                             break;
 
-                        case 70:
+                        case TV_EG_E:
                             vc = TV_EGE_E;
                             break;
 
-                        case 92:
+                        case TV_EF_E:
                             vc = TV_EFE_E;
                             break;
 
@@ -281,10 +281,10 @@ namespace Torlalia
                 }
                 catch
                 {
-                    // A non-numeric suffix is accepted only as "RPB" (any case) for type 6 or
+                    // A non-numeric suffix is accepted only as "RPB" (any case) for type TV_RI or
                     // TV_RI_E, and it is then treated as MOP 15.
                     if (String.Compare(vncstr.Substring(si + 1), "RPB", true) == 0 && 
-                        (intvtype == 6 || intvtype == TV_RI_E))
+                        (intvtype == TV_RI || intvtype == TV_RI_E))
                         bp = 15;
                     else
                         err = true;
@@ -301,32 +301,32 @@ namespace Torlalia
                 // types use the numeric designation through vncchk.
                 switch (intvtype)
                 {
-                    case 11:
-                    case 12:
-                    case 13:
-                    case 19:
-                    case 20:
+                    case TV_BF:
+                    case TV_EBF:
+                    case TV_SBF:
+                    case TV_BG:
+                    case TV_EBG:
                     case TV_PSC:
                     case TV_MC:
                     case TV_EMC:
-                    case 43:
-                    case 44:
-                    case 45:
-                    case 49:
-                    case 50:
-                    case 65:
-                    case 66:
-                    case 67:
-                    case 73:
+                    case TV_BQ:
+                    case TV_EBQ:
+                    case TV_SBQ:
+                    case TV_PC:
+                    case TV_PEC:
+                    case TV_BF_E:
+                    case TV_EBF_E:
+                    case TV_SBF_E:
+                    case TV_BG_E:
                     case TV_EBG_E:
                     case TV_MC_E:
                     case TV_EMC_E:
-                    case 97:
-                    case 98:
-                    case 99:
-                    case 103:
-                    case 104:
-                    case 105:
+                    case TV_BQ_E:
+                    case TV_EBQ_E:
+                    case TV_SBQ_E:
+                    case TV_PC_E:
+                    case TV_PEC_E:
+                    case TV_PSC_E:
                         vfound = finp(out indvc1, out indvc2, vc, new funcchks(bpvchk));
                         break;
 

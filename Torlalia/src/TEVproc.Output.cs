@@ -57,8 +57,8 @@ namespace Torlalia
 			f = tvalve[indvc1].vtype;
 			switch (f)
 			{
-				case 46:
-				case 100:
+				case TV_P1:
+				case TV_P1_E:
 				case TV_P1C:
 				case TV_P1C_E:
 					ScreenOut.Add(PgmUtils.fmtstr(null, Properties.Resources.IDS_REFR_R, 29, RefProp.getsname(rpin.Refno)));
@@ -159,10 +159,10 @@ namespace Torlalia
 					case TV_SEI:
 					case TV_RC:
 					case TV_RC_E:
-					case 6:
+					case TV_RI:
 					case TV_RI_E:
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						ScreenOut.Add(ltev);
@@ -178,8 +178,8 @@ namespace Torlalia
 				ScreenOut.Add(fmtstr(ltev, Properties.Resources.IDTEV_DPTEV, 70, 'p', ltdptev));
 				switch (f)
 				{
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						ScreenOut.Add(PgmUtils.fmtstr(null, fmtstr(Properties.Resources.IDTEV_SETTING, ' ', string.Format("{0,4:f1}", p1settingcalc())), 40, 16));
@@ -189,7 +189,7 @@ namespace Torlalia
 					case TV_SEI:
 					case TV_RC:
 					case TV_RC_E:
-					case 6:
+					case TV_RI:
 					case TV_RI_E:
 						break;
 					default:
@@ -202,8 +202,8 @@ namespace Torlalia
 			// tev output header
 			switch (f)
 			{
-				case 36:
-				case 90:
+				case TV_MC:
+				case TV_MC_E:
 				case TV_EMC:
 				case TV_EMC_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
@@ -213,10 +213,10 @@ namespace Torlalia
 					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_TOTALCAP, 39, 16);
 					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_BLEED, 59, 16));
 					break;
-				case 33:
-				case 87:
-				case 34:
-				case 88:
+				case TV_Q:
+				case TV_Q_E:
+				case TV_EQ:
+				case TV_EQ_E:
 				case TV_SQ:
 				case TV_SQ_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
@@ -226,8 +226,8 @@ namespace Torlalia
 					vlstr = PgmUtils.fmtstr(vlstr, Properties.Resources.IDTEV_CAPACITYT, 39, 16);
 					ScreenOut.Add(PgmUtils.fmtstr(vlstr, Properties.Resources.IDS_RATECAP, 59, 16));
 					break;
-				case 46:
-				case 100:
+				case TV_P1:
+				case TV_P1_E:
 				case TV_P1C:
 				case TV_P1C_E:
 					vlstr = PgmUtils.fmtstr(null, Properties.Resources.IDS_VALVE, 19, 16);
@@ -250,20 +250,20 @@ namespace Torlalia
 
 			switch (f)
 			{
-				case 33:
-				case 87:
-				case 34:
-				case 88:
+				case TV_Q:
+				case TV_Q_E:
+				case TV_EQ:
+				case TV_EQ_E:
 				case TV_SQ:
 				case TV_SQ_E:
-				case 36:
-				case 90:
+				case TV_MC:
+				case TV_MC_E:
 				case TV_EMC:
 				case TV_EMC_E:
 					llen = 16;
 					break;
-				case 46:
-				case 100:
+				case TV_P1:
+				case TV_P1_E:
 				case TV_P1C:
 				case TV_P1C_E:
 					llen = 10;
@@ -281,8 +281,8 @@ namespace Torlalia
 			{
 				switch (f)
 				{
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						bpstr = string.Format("-B{0 :d}", bp);
@@ -321,7 +321,7 @@ namespace Torlalia
 						}
 						break;
 
-					case 6:
+					case TV_RI:
 					case TV_RI_E:
 						// A bypass of exactly 15 selects the RPB variant.
 						if (bp != 15)
@@ -339,10 +339,10 @@ namespace Torlalia
 						vlstr = string.Format("{0}{1}-GA", vdesc, vncStr);
 						break;
 
-					case 33:
-					case 87:
-					case 34:
-					case 88:
+					case TV_Q:
+					case TV_Q_E:
+					case TV_EQ:
+					case TV_EQ_E:
 					case TV_SQ:
 					case TV_SQ_E:
 						vlstr = string.Format("{0}{1 :d}{2}",
@@ -381,8 +381,8 @@ namespace Torlalia
 							tvalve[x].svalve = "";
 						} // we don't want any percentages with this output, and this is the easiest way to do so
 						break;
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						// The stroke depends only on tdptev, so every P1 row shows the same
@@ -396,7 +396,7 @@ namespace Torlalia
 						break;
 				}
 				vlstr = PgmUtils.fmtstr(null, vlstr, llen);
-				if (f == 33 || f == 87 || f == 34 || f == 88 || f == TV_SQ || f == TV_SQ_E)
+				if (f == TV_Q || f == TV_Q_E || f == TV_EQ || f == TV_EQ_E || f == TV_SQ || f == TV_SQ_E)
 				{
 					// These assignments persist across iterations because stype and ptype are only
 					// set in the switch before the loop and here, so column positions for later
@@ -405,7 +405,7 @@ namespace Torlalia
 					ptype = 63;
 					vlstr = PgmUtils.fmtstr(vlstr, vncStr, 38);
 				}
-				if (f == 36 || f == 90 || f == TV_EMC || f == TV_EMC_E)
+				if (f == TV_MC || f == TV_MC_E || f == TV_EMC || f == TV_EMC_E)
 				{
 					stype = 37;
 					ptype = 43;
@@ -414,8 +414,8 @@ namespace Torlalia
 
 				switch (f)
 				{
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						stype = 57;
@@ -452,8 +452,8 @@ namespace Torlalia
 				}
 				switch (f)
 				{
-					case 36:
-					case 90:
+					case TV_MC:
+					case TV_MC_E:
 					case TV_EMC:
 					case TV_EMC_E:
 						if (bpload[indvnc] != -1)
@@ -579,8 +579,8 @@ namespace Torlalia
 			{
 				switch (f)
 				{
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						bpstr = string.Format("-B{0 :d}", bp);
@@ -612,7 +612,7 @@ namespace Torlalia
 								vdesc, tvalve[indvnc].vcstr, tcharge.Substring(1), bpstr);
 						}
 						break;
-					case 6:
+					case TV_RI:
 					case TV_RI_E:
 						if (bp != 15)
 						{
@@ -630,17 +630,17 @@ namespace Torlalia
 						etcharge = string.Format("{0}{1}-GA",
 							vdesc, tvalve[indvnc].vcstr);
 						break;
-					case 36:
-					case 90:
+					case TV_MC:
+					case TV_MC_E:
 					case TV_EMC:
 					case TV_EMC_E:
 						etcharge = string.Format("{0}{1}-{2}{3}",
 							vdesc, tvalve[indvnc].vcstr, tcharge, bpstr);
 						break;
-					case 33:
-					case 87:
-					case 34:
-					case 88:
+					case TV_Q:
+					case TV_Q_E:
+					case TV_EQ:
+					case TV_EQ_E:
 					case TV_SQ:
 					case TV_SQ_E:
 						etcharge = string.Format("{0}{1 :d} ({2}T)-{3}{4}",
@@ -676,8 +676,8 @@ namespace Torlalia
 							tvalve[x].svalve = "";
 						} // we don't want any percentages with this output, and this is the easiest way to do so
 						break;
-					case 46:
-					case 100:
+					case TV_P1:
+					case TV_P1_E:
 					case TV_P1C:
 					case TV_P1C_E:
 						p1stroke = teveqnp1ex(tdptev);

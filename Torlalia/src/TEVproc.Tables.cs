@@ -22,115 +22,115 @@ namespace Torlalia
                     vtype -= TV_BI_E;
                 switch (vtype)
                 {
-                    case 0:
-                    case 40:
+                    case TV_BI:
+                    case TV_CBI:
                         // Types that share a case read the same index array; adding a new vtype
                         // means adding it to one of these groups, or it falls to the default.
                         it = ref1indx[ctable].bicap[j];
                         break;
-                    case 1:
-                    case 2:
-                    case 3:
-                    case 4:
-                    case 41:
+                    case TV_BBI:
+                    case TV_R:
+                    case TV_ER:
+                    case TV_SR:
+                    case TV_CBBI:
                         it = ref1indx[ctable].bbicap[j];
                         break;
-                    case 42:
+                    case TV_RC:
                         // Types 6 and 42 read arrays that are not chosen by ctable, unlike the
                         // ref1indx and ref2indx groups.
                         it = rccap[j];
                         break;
-                    case 5:
+                    case TV_I:
                         it = ref1indx[ctable].icap[j];
                         break;
-                    case 6:
+                    case TV_RI:
                         it = ricap[j];
                         break;
-                    case 7:
+                    case TV_NI:
                         it = ref1indx[ctable].nicap[j];
                         break;
-                    case 8:
-                    case 38:
+                    case TV_F:
+                    case TV_EF:
                         it = ref1indx[ctable].fcap[j];
                         break;
-                    case 9:
+                    case TV_FB:
                         it = ref1indx[ctable].fbcap[j];
                         break;
-                    case 10:
-                    case 39:
+                    case TV_FE:
+                    case TV_EFE:
                         it = ref1indx[ctable].fecap[j];
                         break;
-                    case 11:
-                    case 12:
-                    case 13:
-                    case 19:
-                    case 20:
-                    case 43:
-                    case 44:
-                    case 45:
+                    case TV_BF:
+                    case TV_EBF:
+                    case TV_SBF:
+                    case TV_BG:
+                    case TV_EBG:
+                    case TV_BQ:
+                    case TV_EBQ:
+                    case TV_SBQ:
                         it = ref1indx[ctable].bfcap[j];
                         break;
-                    case 14:
+                    case TV_EBS:
                         it = ref1indx[ctable].bscap[j];
                         break;
-                    case 15:
-                    case 16:
+                    case TV_G:
+                    case TV_EG:
                         it = ref2indx[ctable].gcap[j];
                         break;
-                    case 17:
-                    case 18:
+                    case TV_GE:
+                    case TV_EGE:
                         it = ref2indx[ctable].gecap[j];
                         break;
-                    case 21:
+                    case TV_C:
                         it = ref2indx[ctable].ccap[j];
                         break;
-                    case 22:
+                    case TV_X:
                         it = ref1indx[ctable].xcap[j];
                         break;
-                    case 23:
+                    case TV_S:
                         it = ref2indx[ctable].scap[j];
                         break;
-                    case 24:
-                    case 25:
+                    case TV_P:
+                    case TV_H:
                         it = ref2indx[ctable].phcap[j];
                         break;
-                    case 26:
+                    case TV_O:
                         it = ref1indx[ctable].ocap[j];
                         break;
-                    case 27:
+                    case TV_M:
                         it = ref1indx[ctable].mcap[j];
                         break;
-                    case 28:
-                    case 29:
+                    case TV_V:
+                    case TV_K:
                         it = ref1indx[ctable].kvcap[j];
                         break;
-                    case 30:
+                    case TV_W:
                         it = ref1indx[ctable].wcap[j];
                         break;
-                    case 31:
+                    case TV_D:
                         // Types 31 and 32 read r717indx whatever ctable is, so a rating row is
                         // only found for them when ctable is 11.
                         it = r717indx.dcap[j];
                         break;
-                    case 32:
+                    case TV_A:
                         it = r717indx.acap[j];
                         break;
-                    case 33:
-                    case 34:
-                    case 35:
+                    case TV_Q:
+                    case TV_EQ:
+                    case TV_SQ:
                         it = ref1indx[ctable].qcap[j];
                         break;
-                    case 36:
-                    case 37:
+                    case TV_MC:
+                    case TV_EMC:
                         it = ref1indx[ctable].mccap[j];
                         break;
-                    case 49:
-                    case 50:
-                    case 51:
+                    case TV_PC:
+                    case TV_PEC:
+                    case TV_PSC:
                         it = ref1indx[ctable].pccap[j];
                         break;
-                    case 52:
-                    case 53:
+                    case TV_PH:
+                    case TV_PHC:
                         // Types 52 and 53 pick their index array from the refrigerant number and
                         // not from ctable; phccap is used when neither test matches.
                         if(RefProp.R410ATEVsub(rpin.Refno))
@@ -140,7 +140,7 @@ namespace Torlalia
                         else
                             it = phccap[j];
                         break;
-                    case 48:
+                    case TV_PN:
                         it = ref1indx[ctable].pncap[j];
                         break;
                     default:

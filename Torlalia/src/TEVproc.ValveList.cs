@@ -13,10 +13,10 @@ namespace Torlalia {
 			int kk;
             switch (intvtype)
             {
-                case 0:
-                case 40:
+                case TV_BI:
+                case TV_CBI:
                 case TV_BI_E:
-                case 94:
+                case TV_CBI_E:
 					// 1 Boiler number
 					kk = 0;
 					for(; kk < nobi; kk++)
@@ -29,20 +29,20 @@ namespace Torlalia {
                         tvalve[kk].csize[0] = bivalve[kk].insize;
                         tvalve[kk].csize[1] = bivalve[kk].outsize;
 					}
-					// Only types 0 and TV_BI_E list every boiler (nobi). The other boiler types
+					// Only types TV_BI and TV_BI_E list every boiler (nobi). The other boiler types
 					// (40 and 94) fill the same nobi entries but report only nocbi of them.
-					this.nocap = ( this.intvtype == 0) || (this.intvtype == TV_BI_E ) ? nobi : nocbi;	// Number of equipment list components
+					this.nocap = ( this.intvtype == TV_BI) || (this.intvtype == TV_BI_E ) ? nobi : nocbi;	// Number of equipment list components
 					break;
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 41:
+                case TV_BBI:
+                case TV_R:
+                case TV_ER:
+                case TV_SR:
+                case TV_CBBI:
                 case TV_BBI_E:
                 case TV_R_E:
                 case TV_ER_E:
-                case 58:
-                case 95:
+                case TV_SR_E:
+                case TV_CBBI_E:
 					// Number of bidirectional boilers
 					kk = 0;
 					for(; kk < nobbi; kk++) {
@@ -54,10 +54,10 @@ namespace Torlalia {
 					}
 					// Types 1, 2, 3 and their TV_*_E forms report all nobbi entries. 4, 41, 58 and
 					// 95 fill nobbi entries but report only nocbbi.
-					this.nocap = ( this.intvtype == 1) || (this.intvtype == TV_BBI_E) || (this.intvtype == 3) || (this.intvtype == TV_ER_E) || (this.intvtype == 2) || (this.intvtype == TV_R_E)   ? nobbi : nocbbi;	// Number of equipment list components
+					this.nocap = ( this.intvtype == TV_BBI) || (this.intvtype == TV_BBI_E) || (this.intvtype == TV_ER) || (this.intvtype == TV_ER_E) || (this.intvtype == TV_R) || (this.intvtype == TV_R_E)   ? nobbi : nocbbi;	// Number of equipment list components
 					break;
-                case 42:
-                case 96:
+                case TV_RC:
+                case TV_RC_E:
 					// Number of refrigerators
 					kk = 0;
 					for(; kk < norc; kk++) {
@@ -77,8 +77,8 @@ namespace Torlalia {
 					this.tcharge = this.tcharge[0] + "GA";
 					this.tcharge1 = "";
 					break;
-                case 5:
-                case 59:
+                case TV_I:
+                case TV_I_E:
 					// Number of heat exchangers
 					kk = 0;
 					for(; kk < noi; kk++) {
@@ -90,8 +90,8 @@ namespace Torlalia {
 					}
 					this.nocap = noi;	// Number of equipment list components
 					break;
-                case 6:
-                case 60:
+                case TV_RI:
+                case TV_RI_E:
 					// Fixed layout: tvalve[0] takes ivalve[5], and tvalve[1..3] take ivalve[7..9]
 					// (kk + 6). All use slot 1 regardless of indv.
 					tvalve[0].vnum = ivalve[5].vnum[1];
@@ -115,7 +115,7 @@ namespace Torlalia {
 					this.tcharge = this.tcharge[0] + "GA";
 					this.tcharge1 = "";
 					break;
-                case 7:
+                case TV_NI:
                     // In slot 1 this overwrites noi... rather, noni with 3, and the new value
                     // persists after this call. Slot 0 keeps its existing noni and then also fills
                     // tvalve[3] below.
@@ -143,10 +143,10 @@ namespace Torlalia {
 						tcharge1 = "";
 					}
 					break;
-                case 8:
-                case 38:
-                case 62:
-                case 92:
+                case TV_F:
+                case TV_EF:
+                case TV_F_E:
+                case TV_EF_E:
 					// Component of train
 					kk = 0;
 					for(; kk < nof; kk++) {
@@ -162,8 +162,8 @@ namespace Torlalia {
 						tcharge1 = "";
 					}
 					break;
-                case 9:
-                case 63:
+                case TV_FB:
+                case TV_FB_E:
 					// Component of train
 					kk = 0;
 					for(; kk < nofb; kk++) {
@@ -176,10 +176,10 @@ namespace Torlalia {
 					this.nocap = nofb;	// Number of equipment list components
 					break;
 				// Gas boiler with system exchanger
-                case 10:
-                case 39:
-                case 64:
-                case 93:
+                case TV_FE:
+                case TV_EFE:
+                case TV_FE_E:
+                case TV_EFE_E:
 					// Component of train
 					kk = 0;
 					for(; kk < nofe; kk++) {
@@ -196,22 +196,22 @@ namespace Torlalia {
 						tcharge1 = "";
 					}
 					break;
-                case 11:
-                case 12:
-                case 13:
-                case 19:
-                case 20:
+                case TV_BF:
+                case TV_EBF:
+                case TV_SBF:
+                case TV_BG:
+                case TV_EBG:
                 case TV_BQ:
-                case 44:
-                case 45:
+                case TV_EBQ:
+                case TV_SBQ:
                 case TV_BF_E:
-                case 66:
-                case 67:
+                case TV_EBF_E:
+                case TV_SBF_E:
                 case TV_BG_E:
-                case 74:
+                case TV_EBG_E:
                 case TV_BQ_E:
-                case 98:
-                case 99:
+                case TV_EBQ_E:
+                case TV_SBQ_E:
 					// Component of train
 					kk = 0;
 					for(; kk < nobf; kk++) {
@@ -221,8 +221,8 @@ namespace Torlalia {
                         tvalve[kk].vcstr = bfvalve[kk].vccode;
                         // The listed types size each unit from its own bfvalve entry. All other
                         // types in this group give every unit the sizes of bfvalve[2].
-                        if( (this.intvtype == 11) || (this.intvtype == TV_BF_E) ||
-                            (this.intvtype == TV_BG_E) || (this.intvtype == 19) ||
+                        if( (this.intvtype == TV_BF) || (this.intvtype == TV_BF_E) ||
+                            (this.intvtype == TV_BG_E) || (this.intvtype == TV_BG) ||
                             (this.intvtype == TV_BQ) || (this.intvtype == TV_BQ_E)
                             ) {
                             if (tvalve[kk].csize == null) tvalve[kk].csize = new int[2];
@@ -236,11 +236,11 @@ namespace Torlalia {
 					}
 					this.nocap = nobf;	// Number of equipment list components
                     // The "C" suffix depends on where intvtype falls relative to TV_BI_E. Below
-                    // it, only types under 19 get the suffix. Above it, types up to TV_BG_E
+                    // it, only types under TV_BG get the suffix. Above it, types up to TV_BG_E
                     // (excluding TV_SEI) get it. TV_BG_E itself and anything above it never do.
                     if (this.intvtype < TV_BI_E)
 					{
-                        if (this.accharge && this.intvtype < 19)
+                        if (this.accharge && this.intvtype < TV_BG)
 						{
 							tcharge = tcharge[0] + "C";
 							tcharge1 = "";
@@ -251,8 +251,8 @@ namespace Torlalia {
 						tcharge1 = "";
 					}
 					break;
-                case 14:
-                case 68:
+                case TV_EBS:
+                case TV_EBS_E:
 					// Number of storage tanks
 					kk = 0;
 					for(; kk < nobs; kk++) {
@@ -264,19 +264,19 @@ namespace Torlalia {
 					}
 					this.nocap = nobs;	// Number of equipment list components
 					break;
-                case 15:
-				case 16:
+                case TV_G:
+				case TV_EG:
 				case TV_G_E:
-                case 70:
+                case TV_EG_E:
 					// Number of heat collectors
 					kk = 0;
 					for(; kk < nog; kk++) {
                         tvalve[kk].vnum = gvalve[kk].vnum[indv];
                         tvalve[kk].vcstr = gvalve[kk].vcstr[indv];
-                        // Types 15 and TV_G_E size each collector individually. Types 16 and 70
-                        // use gvalve[5]'s sizes for all collectors, so gvalve needs at least 6
-                        // entries.
-                        if (this.intvtype == 15 || this.intvtype == TV_G_E) {
+                        // Types TV_G and TV_G_E size each collector individually. Types TV_EG and
+                        // TV_EG_E use gvalve[5]'s sizes for all collectors, so gvalve needs at least
+                        // 6 entries.
+                        if (this.intvtype == TV_G || this.intvtype == TV_G_E) {
                             if (tvalve[kk].csize == null) tvalve[kk].csize = new int[2];
                             tvalve[kk].csize[0] = gvalve[kk].insize;
                             tvalve[kk].csize[1] = gvalve[kk].outsize;
@@ -292,18 +292,18 @@ namespace Torlalia {
 						tcharge1 = "";
 					}
 					break;
-                case 17:
-				case 18:
+                case TV_GE:
+				case TV_EGE:
 				case TV_GE_E:
-				case 72:
+				case TV_EGE_E:
 					// Number of heat collectors
 					kk = 0;
 					for(; kk < noge; kk++) {
                         tvalve[kk].vnum = gevalve[kk].vnum[indv];
                         tvalve[kk].vcstr = gevalve[kk].vcstr[indv];
-                        // Types 17 and TV_GE_E size each unit individually. The others copy
+                        // Types TV_GE and TV_GE_E size each unit individually. The others copy
                         // gevalve[5].
-                        if(this.intvtype == 17 || this.intvtype == TV_GE_E)
+                        if(this.intvtype == TV_GE || this.intvtype == TV_GE_E)
 						{
                             if (tvalve[kk].csize == null) tvalve[kk].csize = new int[2];
                             tvalve[kk].csize[0] = gevalve[kk].insize;
@@ -316,8 +316,8 @@ namespace Torlalia {
 					}
 					this.nocap = noge;	// Number of equipment list components
 					break;
-                case 21:
-				case 75:
+                case TV_C:
+				case TV_C_E:
 					// Number of heat pumps
 					kk = 0;
 					for(; kk < noc; kk++) {
@@ -329,8 +329,8 @@ namespace Torlalia {
 					}
 					this.nocap = noc;	// Number of equipment list components
 					break;
-                case 22:
-                case 76:
+                case TV_X:
+                case TV_X_E:
 					// Number of electric chillers
 					kk = 0;
 					for(; kk < nox; kk++) {
@@ -342,8 +342,8 @@ namespace Torlalia {
 					}
 					this.nocap = nox;	// Number of equipment list components
 					break;
-                case 23:
-                case 77:
+                case TV_S:
+                case TV_S_E:
 					// Number of storage tanks
 					kk = 0;
 					for(; kk < nos; kk++) {
@@ -355,9 +355,9 @@ namespace Torlalia {
 					}
 					this.nocap = nos;	// Number of equipment list components
 					break;
-                case 24:
-				case 25:
-				case 78:
+                case TV_P:
+				case TV_H:
+				case TV_P_E:
 				case TV_H_E:
 					// Number of hot-water supply machines
 					kk = 0;
@@ -372,14 +372,14 @@ namespace Torlalia {
 					// These types also give tvalve[5] the sizes of phvalve[4], even when noph is
 					// at most 5 and entry 5 is outside the reported count. tvalve must have at
 					// least 6 entries.
-					if(this.intvtype == 25 || this.intvtype == TV_H_E) {
+					if(this.intvtype == TV_H || this.intvtype == TV_H_E) {
 						if (tvalve[5].csize == null) tvalve[5].csize = new int[2];
 						tvalve[5].csize[0] = phvalve[4].insize;
 						tvalve[5].csize[1] = phvalve[4].outsize;
 					}
 					break;
-                case 26:
-				case 80:
+                case TV_O:
+				case TV_O_E:
 					// Absorption refrigerator
 					kk = 0;
 					for(; kk < noo; kk++) {
@@ -391,8 +391,8 @@ namespace Torlalia {
 					}
 					this.nocap = noo;	// Number of equipment list components
 					break;
-                case 27:
-				case 81:
+                case TV_M:
+				case TV_M_E:
 					// Electric chiller of absorption refrigerator
 					kk = 0;
 					for(; kk < nom; kk++) {
@@ -404,10 +404,10 @@ namespace Torlalia {
 					}
 					this.nocap =  nom;	// Number of equipment list components
 					break;
-                case 28:
-                case 29:
-                case 82:
-                case 83:
+                case TV_V:
+                case TV_K:
+                case TV_V_E:
+                case TV_K_E:
 					// The number of valves
 					kk = 0;
 					for(; kk < nokv; kk++) {
@@ -419,8 +419,8 @@ namespace Torlalia {
 					}
 					this.nocap = nokv;	// Number of equipment list components
 					break;
-                case 30:
-				case 84:
+                case TV_W:
+				case TV_W_E:
 					kk = 0;
 					for(; kk < now; kk++) {
 						tvalve[kk].vnum = wvalve[kk].vnum[indv];
@@ -431,8 +431,8 @@ namespace Torlalia {
 					}
 					this.nocap = now;	// Number of equipment list components
 					break;
-                case 31:
-                case 85:
+                case TV_D:
+                case TV_D_E:
 					kk = 0;
 					for(; kk < nod; kk++) {
 						// dvalve keeps a single vnum/vcstr, not one per slot, so indv is not used
@@ -445,8 +445,8 @@ namespace Torlalia {
 					}
 					this.nocap = nod;	// Number of equipment list components
 					break;
-				case 32:
-				case 86:
+				case TV_A:
+				case TV_A_E:
 					kk = 0;
 					for(; kk < noa; kk++) {
 						tvalve[kk].vnum = avalve[kk].vnum;
@@ -459,12 +459,12 @@ namespace Torlalia {
 					// Unlike the other suffix branches, tcharge1 is left unchanged here.
 					tcharge = tcharge[0] + "L";
 					break;
-                case 33:
-				case 34:
-				case 35:
-				case 87:
-				case 88:
-				case 89:
+                case TV_Q:
+				case TV_EQ:
+				case TV_SQ:
+				case TV_Q_E:
+				case TV_EQ_E:
+				case TV_SQ_E:
 					// Boiler FP type part of train
 					kk = 0;
 					for(; kk < noq; kk++) {
@@ -476,10 +476,10 @@ namespace Torlalia {
 					}
 					this.nocap = noq;	// Number of equipment list components
 					break;
-                case 36:
-				case 37:
-				case 90:
-				case 91:
+                case TV_MC:
+				case TV_EMC:
+				case TV_MC_E:
+				case TV_EMC_E:
 					// Cogeneration component of train
 					kk = 0;
 					for(; kk < nomc; kk++) {
@@ -491,10 +491,10 @@ namespace Torlalia {
 					}
 					this.nocap = nomc;	// Number of equipment list components
 					break;
-                case 46:
-				case 47:
-				case 100:
-				case 101:
+                case TV_P1:
+				case TV_P1C:
+				case TV_P1_E:
+				case TV_P1C_E:
 					// Reset known type cogeneration component of train
 					kk = 0;
 					for(; kk < nop1; kk++) {
@@ -508,12 +508,12 @@ namespace Torlalia {
 					// tcharge1 is not cleared in this branch.
 					tcharge = tcharge[0] + "CM";
 					break;
-                case 49:
-				case 50:
-				case 51:
-				case 103:
-				case 104:
-				case 105:
+                case TV_PC:
+				case TV_PEC:
+				case TV_PSC:
+				case TV_PC_E:
+				case TV_PEC_E:
+				case TV_PSC_E:
 					// Train heat pump component
 					kk = 0;
 					for(; kk < nopc; kk++) {
@@ -525,10 +525,10 @@ namespace Torlalia {
 					}
 					this.nocap = nopc;	// Number of equipment list components
 					break;
-                case 52:
-				case 53:
-				case 106:
-				case 107:
+                case TV_PH:
+				case TV_PHC:
+				case TV_PH_E:
+				case TV_PHC_E:
 					// Heat pump chiller cool mode Component of train
 					kk = 0;
 					for(; kk < nophc; kk++) {
@@ -540,8 +540,8 @@ namespace Torlalia {
 					}
 					this.nocap = nophc;	// Number of equipment list components
 					break;
-                case 48:
-				case 102:
+                case TV_PN:
+				case TV_PN_E:
 					// Component of train cogeneration
 					kk = 0;
 					for(; kk < nopn; kk++) {

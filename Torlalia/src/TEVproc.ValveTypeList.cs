@@ -46,7 +46,7 @@ namespace Torlalia
                 for (kk = 0; kk < nod; kk++, k++)
                 {
                     tvalve[k].vnum = avalve[kk].vnum;
-                    tvalve[k].vtype = 0x20;
+                    tvalve[k].vtype = TV_A;
                     tvalve[k].icoef = kk;
                     tvalve[k].vcstr = avalve[kk].vcstr;
                     if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -79,7 +79,7 @@ namespace Torlalia
                         // BS rows are written at k, and k is stepped by hand between them. Only
                         // the last entry of each of these three families is used.
                         tvalve[k].vnum = xvalve[nox - 1].vnum[indv]; //X
-                        tvalve[k].vtype = 22;
+                        tvalve[k].vtype = TV_X;
                         tvalve[k].icoef = nox - 1;
                         tvalve[k].vcstr = xvalve[nox - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -88,7 +88,7 @@ namespace Torlalia
 
                         k++;
                         tvalve[k].vnum = svalve[nos - 1].vnum[indv]; //S
-                        tvalve[k].vtype = 23;
+                        tvalve[k].vtype = TV_S;
                         tvalve[k].icoef = nos - 1;
                         tvalve[k].vcstr = svalve[nos - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -97,7 +97,7 @@ namespace Torlalia
 
                         k++;
                         tvalve[k].vnum = bsvalve[nobs - 1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = nobs - 1;
                         tvalve[k].vcstr = bsvalve[nobs - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -162,7 +162,7 @@ namespace Torlalia
                         for (kk = 1; kk < nobs; k++, kk++)//BS
                         {
                             tvalve[k].vnum = bsvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 14;
+                            tvalve[k].vtype = TV_EBS;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = bsvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -206,7 +206,7 @@ namespace Torlalia
                         for (k = 0; k < nofb; k++)
                         {
                             tvalve[k].vnum = fbvalve[k].vnum[indv];
-                            tvalve[k].vtype = 9;
+                            tvalve[k].vtype = TV_FB;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = fbvalve[k].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -218,7 +218,7 @@ namespace Torlalia
                         for (kk = nos - 2; kk < nos; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -226,7 +226,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[nobs - 1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = nobs - 1;
                         tvalve[k].vcstr = bsvalve[nobs - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -284,7 +284,7 @@ namespace Torlalia
                         for (kk = nos - 3; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -292,7 +292,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -352,7 +352,7 @@ namespace Torlalia
                         for (kk = nos - 3; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -360,7 +360,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -444,7 +444,7 @@ namespace Torlalia
                         for (kk = nocap - 2; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -452,7 +452,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -497,7 +497,7 @@ namespace Torlalia
                             for (k = 0; k < noge; k++)
                             {
                                 tvalve[k].vnum = gevalve[k].vnum[indv];
-                                tvalve[k].vtype = 18;
+                                tvalve[k].vtype = TV_EGE;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = gevalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -516,7 +516,7 @@ namespace Torlalia
                             for (k = 0; k < nog; k++)
                             {
                                 tvalve[k].vnum = gvalve[k].vnum[indv];
-                                tvalve[k].vtype = 16;
+                                tvalve[k].vtype = TV_EG;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = gvalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -533,7 +533,7 @@ namespace Torlalia
                         for (kk = nocap - 2; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -541,7 +541,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//B
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -593,7 +593,7 @@ namespace Torlalia
                         for (kk = nos - 3; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -601,7 +601,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -657,16 +657,16 @@ namespace Torlalia
                                     tvalve[k].vtype = TV_EBQ;
                                     break;
                                 case 10:
-                                    tvalve[k].vtype = 12;
+                                    tvalve[k].vtype = TV_EBF;
                                     break;
                                 case 13:
-                                    tvalve[k].vtype = 20;
+                                    tvalve[k].vtype = TV_EBG;
                                     break;
                                 case 14:
                                     tvalve[k].vtype = TV_SBQ;
                                     break;
                                 case 16:
-                                    tvalve[k].vtype = 13;
+                                    tvalve[k].vtype = TV_SBF;
                                     break;
                             }
                             tvalve[k].icoef = k;
@@ -686,7 +686,7 @@ namespace Torlalia
                         for (kk = 0; kk < nobs - 2; k++, kk++) //BS
                         {
                             tvalve[k].vnum = bsvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 14;
+                            tvalve[k].vtype = TV_EBS;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = bsvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -743,7 +743,7 @@ namespace Torlalia
                         for (kk = nos - 4; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
-                            tvalve[k].vtype = 23;
+                            tvalve[k].vtype = TV_S;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = svalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -751,7 +751,7 @@ namespace Torlalia
                             tvalve[k].csize[1] = svalve[kk].outsize;
                         }
                         tvalve[k].vnum = bsvalve[1].vnum[indv];//BS
-                        tvalve[k].vtype = 14;
+                        tvalve[k].vtype = TV_EBS;
                         tvalve[k].icoef = 1;
                         tvalve[k].vcstr = bsvalve[1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -798,7 +798,7 @@ namespace Torlalia
                             for (k = 0; k < noge; k++)
                             {
                                 tvalve[k].vnum = gevalve[k].vnum[indv];
-                                tvalve[k].vtype = 18;
+                                tvalve[k].vtype = TV_EGE;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = gevalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -814,7 +814,7 @@ namespace Torlalia
                             for (k = 0; k < nog; k++)
                             {
                                 tvalve[k].vnum = gvalve[k].vnum[indv];
-                                tvalve[k].vtype = 16;
+                                tvalve[k].vtype = TV_EG;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = gvalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -830,7 +830,7 @@ namespace Torlalia
                         for (kk = nocap - 2; kk < noc; k++, kk++) //C
                         {
                             tvalve[k].vnum = cvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 21;
+                            tvalve[k].vtype = TV_C;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = cvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -855,7 +855,7 @@ namespace Torlalia
                         for (kk = noc - 2; kk < noc; k++, kk++) //C
                         {
                             tvalve[k].vnum = cvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 21;
+                            tvalve[k].vtype = TV_C;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = cvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -872,17 +872,17 @@ namespace Torlalia
                             tvalve[k].vnum = bfvalve[k].vnum[indv];
                             // 19 is written first, so a ttype reaching this loop without its own
                             // inner label still gets a value. The 19 label below only repeats it.
-                            tvalve[k].vtype = 19;
+                            tvalve[k].vtype = TV_BG;
                             switch (ttype)
                             {
                                 case 19:
-                                    tvalve[k].vtype = 19;
+                                    tvalve[k].vtype = TV_BG;
                                     break;
                                 case 20:
                                     tvalve[k].vtype = TV_BQ;
                                     break;
                                 case 24:
-                                    tvalve[k].vtype = 11;
+                                    tvalve[k].vtype = TV_BF;
                                     break;
                             }
                             tvalve[k].icoef = k;
@@ -894,7 +894,7 @@ namespace Torlalia
                         // Only the last C entry follows the BF rows, so noc must be at least 1 and
                         // nocap is nobf + 1.
                         tvalve[k].vnum = cvalve[noc - 1].vnum[indv];
-                        tvalve[k].vtype = 21;
+                        tvalve[k].vtype = TV_C;
                         tvalve[k].icoef = noc - 1;
                         tvalve[k].vcstr = cvalve[noc - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -916,7 +916,7 @@ namespace Torlalia
                         }
                         // As in the BF group, only the last C entry is appended after the RC rows.
                         tvalve[k].vnum = cvalve[noc - 1].vnum[indv];
-                        tvalve[k].vtype = 21;
+                        tvalve[k].vtype = TV_C;
                         tvalve[k].icoef = noc - 1;
                         tvalve[k].vcstr = cvalve[noc - 1].vcstr[indv];
                         if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -932,7 +932,7 @@ namespace Torlalia
                             for (k = 0; k < nofe; k++)
                             {
                                 tvalve[k].vnum = fevalve[k].vnum[indv];
-                                tvalve[k].vtype = 10;
+                                tvalve[k].vtype = TV_FE;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = fevalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -947,7 +947,7 @@ namespace Torlalia
                             for (k = 0; k < nof; k++)
                             {
                                 tvalve[k].vnum = fvalve[k].vnum[indv];
-                                tvalve[k].vtype = 8;
+                                tvalve[k].vtype = TV_F;
                                 tvalve[k].icoef = k;
                                 tvalve[k].vcstr = fvalve[k].vcstr[indv];
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -961,7 +961,7 @@ namespace Torlalia
                         for (kk = noc - 4; kk < noc; k++, kk++) //C
                         {
                             tvalve[k].vnum = cvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 21;
+                            tvalve[k].vtype = TV_C;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = cvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -989,7 +989,7 @@ namespace Torlalia
                         for (kk = noc - 4; kk < noc; k++, kk++) //C
                         {
                             tvalve[k].vnum = cvalve[kk].vnum[indv];
-                            tvalve[k].vtype = 21;
+                            tvalve[k].vtype = TV_C;
                             tvalve[k].icoef = kk;
                             tvalve[k].vcstr = cvalve[kk].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -1002,7 +1002,7 @@ namespace Torlalia
                         for (k = 0; k < noph; k++)
                         {
                             tvalve[k].vnum = phvalve[k].vnum[indv];
-                            tvalve[k].vtype = 25;
+                            tvalve[k].vtype = TV_H;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = phvalve[k].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
