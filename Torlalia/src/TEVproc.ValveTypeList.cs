@@ -61,14 +61,14 @@ namespace Torlalia
                 // exactly as an earlier call left them.
                 switch (ttype)
                 {
-                    case 1:
-                    case 2:
+                    case OEM_AC:
+                    case OEM_AC_CV:
                         for (k = 0; k < nobi; k++)
                         {
                             tvalve[k].vnum = bivalve[k].vnum[indv];
-                            // ttype 1 and 2 fill the same rows and differ only in the tag given to
-                            // the BI rows. The same holds for ttype 3 and 4 below.
-                            tvalve[k].vtype = (ttype == 1) ? 0 : TV_CBI;
+                            // OEM_AC and OEM_AC_CV fill the same rows and differ only in the tag given
+                            // to the BI rows. The same holds for OEM_BP_AC and OEM_BP_AC_CV below.
+                            tvalve[k].vtype = (ttype == OEM_AC) ? TV_BI : TV_CBI;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = bivalve[k].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -105,8 +105,8 @@ namespace Torlalia
                         tvalve[k].csize[1] = bsvalve[nobs - 1].outsize;
 
                         // The leading k++ moves past the BS row just written. O entries 0 to 2 are
-                        // skipped in this case and in cases 3 to 5, while later cases start O at
-                        // entry 1.
+                        // skipped in this case and in cases OEM_BP_AC to OEM_REF, while later cases
+                        // start O at entry 1.
                         for (k++, kk = 3; kk < noo; k++, kk++)//O
                         {
                             tvalve[k].vnum = ovalve[kk].vnum[indv];
@@ -144,12 +144,12 @@ namespace Torlalia
                         // 6, O 7 to 9, V 10, W 11 to 13, so nocap = 14.
                         nocap = nobi + noo + now + 1;
                         break;
-                    case 3:
-                    case 4:
+                    case OEM_BP_AC:
+                    case OEM_BP_AC_CV:
                         for (k = 0; k < nobbi; k++)//BBI
                         {
                             tvalve[k].vnum = bbivalve[k].vnum[indv];
-                            tvalve[k].vtype = (ttype == 3) ? 1 : TV_CBBI;
+                            tvalve[k].vtype = (ttype == OEM_BP_AC) ? TV_BBI : TV_CBBI;
                             tvalve[k].icoef = k;
                             tvalve[k].vcstr = bbivalve[k].vcstr[indv];
                             if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
@@ -202,7 +202,7 @@ namespace Torlalia
                         nocap = nobbi + noo + now + 1;
                         break;
 
-                    case 5:
+                    case OEM_REF:
                         for (k = 0; k < nofb; k++)
                         {
                             tvalve[k].vnum = fbvalve[k].vnum[indv];
@@ -266,7 +266,7 @@ namespace Torlalia
                         // and 4, BS 5, O 6 and 7, V 8, W 9 and 10, so nocap = 11.
                         nocap = nofb + noo + now + 1;
                         break;
-                    case 6:
+                    case ODF_Q:
                         for (k = 0; k < noq; k++)
                         {
                             tvalve[k].vnum = qvalve[k].vnum[indv];
@@ -280,7 +280,7 @@ namespace Torlalia
 
                         // Takes the two S entries just before the last one (nos - 3 and nos - 2),
                         // so nos must be at least 3. The last S entry is not used here, nor in
-                        // cases 8 and 12.
+                        // cases ODF_BP_AC_CV and ODFS_Q.
                         for (kk = nos - 3; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
@@ -333,7 +333,7 @@ namespace Torlalia
                         // 4, S 5 and 6, BS 7, O 8 to 10, V 11, W 12 and 13, so nocap = 14.
                         nocap = noq + noo + now + 3;
                         break;
-                    case 8:
+                    case ODF_BP_AC_CV:
                         for (k = 0; k < norc; k++)
                         {
                             // Entries start at bbivalve[2], and the variant column is fixed at 1
@@ -396,11 +396,11 @@ namespace Torlalia
                             tvalve[k].csize[0] = wvalve[kk].insize;
                             tvalve[k].csize[1] = wvalve[kk].outsize;
                         }
-                        // Counted the same way as case 6, with norc RC rows in place of the Q
+                        // Counted the same way as case ODF_Q, with norc RC rows in place of the Q
                         // rows.
                         nocap = norc + noo + now + 3;
                         break;
-                    case 9:
+                    case ODF_REF_F:
                         // A positive dpd selects the FE family. Zero or a negative value falls to
                         // the F family.
                         if (dpd > 0.0) //EQEVO
@@ -490,7 +490,7 @@ namespace Torlalia
                         }
                         nocap = nos + noo + now + 4;
                         break;
-                    case 11:
+                    case ODFS_G:
                         // A positive dpd selects the GE family; otherwise the G family is used.
                         if (dpd > 0.0) //EQ GGE
                         {
@@ -503,7 +503,7 @@ namespace Torlalia
                                 if (tvalve[k].csize == null) tvalve[k].csize = new int[2];
                                 // Every GE row takes the connection sizes of entry 5, not its own,
                                 // so gevalve must hold at least 6 entries even when noge is
-                                // smaller. Case 17 reads each entry's own sizes instead.
+                                // smaller. Case SAE_G reads each entry's own sizes instead.
                                 tvalve[k].csize[0] = gevalve[5].insize;
                                 tvalve[k].csize[1] = gevalve[5].outsize;
                             }
@@ -527,9 +527,9 @@ namespace Torlalia
                             }
                             nocap = nog;
                         }
-                        // Same pattern as case 9: nocap is still the noge or nog count, so the S
-                        // rows start two entries below it and k ends at nos + 1. With nog = 6 and
-                        // nos = 9, S entries 4 to 7 fill rows 6 to 9.
+                        // Same pattern as case ODF_REF_F: nocap is still the noge or nog count, so
+                        // the S rows start two entries below it and k ends at nos + 1. With nog = 6
+                        // and nos = 9, S entries 4 to 7 fill rows 6 to 9.
                         for (kk = nocap - 2; kk < nos - 1; k++, kk++) //S
                         {
                             tvalve[k].vnum = svalve[kk].vnum[indv];
@@ -579,7 +579,7 @@ namespace Torlalia
                         }
                         nocap = nos + noo + now + 4;
                         break;
-                    case 12:
+                    case ODFS_Q:
                         for (k = 0; k < noq; k++)
                         {
                             tvalve[k].vnum = qvalve[k].vnum[indv];
@@ -640,11 +640,11 @@ namespace Torlalia
                         nocap = noq + noo + now + 3;
                         break;
 
-                    case 7:
-                    case 10:
-                    case 13:
-                    case 14:
-                    case 16:
+                    case ODF_BP_Q:
+                    case ODF_BP_REF_F:
+                    case ODFS_BP_G:
+                    case ODFS_BP_Q:
+                    case ODFS_BP_REF_F:
                         for (k = 0; k < nobf; k++)
                         {
                             tvalve[k].vnum = bfvalve[k].vnum[indv];
@@ -653,19 +653,19 @@ namespace Torlalia
                             // these rows held before.
                             switch (ttype)
                             {
-                                case 7:
+                                case ODF_BP_Q:
                                     tvalve[k].vtype = TV_EBQ;
                                     break;
-                                case 10:
+                                case ODF_BP_REF_F:
                                     tvalve[k].vtype = TV_EBF;
                                     break;
-                                case 13:
+                                case ODFS_BP_G:
                                     tvalve[k].vtype = TV_EBG;
                                     break;
-                                case 14:
+                                case ODFS_BP_Q:
                                     tvalve[k].vtype = TV_SBQ;
                                     break;
-                                case 16:
+                                case ODFS_BP_REF_F:
                                     tvalve[k].vtype = TV_SBF;
                                     break;
                             }
@@ -727,7 +727,7 @@ namespace Torlalia
                         }
                         nocap = nobf + noo + now + 2;
                         break;
-                    case 15:
+                    case ODFS_REF_MC:
                         for (k = 0; k < nomc; k++)
                         {
                             tvalve[k].vnum = mcvalve[k].vnum;
@@ -792,7 +792,7 @@ namespace Torlalia
                         // and 12, so nocap = 13.
                         nocap = nomc + noo + now + 4;
                         break;
-                    case 17:
+                    case SAE_G:
                         if (dpd > 0.0) //EQ-U...
                         {
                             for (k = 0; k < noge; k++)
@@ -839,7 +839,7 @@ namespace Torlalia
                         }
                         nocap = noc + 3;
                         break;
-                    case 18:   //EVOSIM
+                    case SAE_Q:   //EVOSIM
                         for (k = 0; k < noq; k++)
                         {
                             tvalve[k].vnum = qvalve[k].vnum[indv];
@@ -864,24 +864,24 @@ namespace Torlalia
                         }
                         nocap = noq + 2;
                         break;
-                    case 19:
-                    case 20:
-                    case 24:
+                    case SAE_BP_G:
+                    case SAE_BP_Q:
+                    case SAE_BP_REF_F:
                         for (k = 0; k < nobf; k++)
                         {
                             tvalve[k].vnum = bfvalve[k].vnum[indv];
-                            // 19 is written first, so a ttype reaching this loop without its own
-                            // inner label still gets a value. The 19 label below only repeats it.
+                            // TV_BG is written first, so a ttype reaching this loop without its own
+                            // inner label still gets a value. The SAE_BP_G label below repeats it.
                             tvalve[k].vtype = TV_BG;
                             switch (ttype)
                             {
-                                case 19:
+                                case SAE_BP_G:
                                     tvalve[k].vtype = TV_BG;
                                     break;
-                                case 20:
+                                case SAE_BP_Q:
                                     tvalve[k].vtype = TV_BQ;
                                     break;
-                                case 24:
+                                case SAE_BP_REF_F:
                                     tvalve[k].vtype = TV_BF;
                                     break;
                             }
@@ -902,10 +902,11 @@ namespace Torlalia
                         tvalve[k].csize[1] = cvalve[noc - 1].outsize;
                         nocap = nobf + 1;
                         break;
-                    case 21:
+                    case SAE_BP_AC_CV:
                         for (k = 0; k < norc; k++)
                         {
-                            // Same bbivalve offset of 2, fixed column 1 and icoef k as case 8.
+                            // Same bbivalve offset of 2, fixed column 1 and icoef k as case
+                            // ODF_BP_AC_CV.
                             tvalve[k].vnum = bbivalve[k + 2].vnum[1];
                             tvalve[k].vtype = TV_RC;
                             tvalve[k].icoef = k;
@@ -924,9 +925,9 @@ namespace Torlalia
                         tvalve[k].csize[1] = cvalve[noc - 1].outsize;
                         nocap = norc + 1;
                         break;
-                    case 22:
-                        // A positive dpd selects FE rows tagged 10, otherwise F rows tagged 8.
-                        // These tags differ from the ones case 9 gives the same families.
+                    case SAE_REF_F:
+                        // A positive dpd selects FE rows tagged TV_FE, otherwise F rows tagged TV_F.
+                        // These tags differ from the ones case ODF_REF_F gives the same families.
                         if (dpd > 0.0) //EQEVOZ - condenser
                         {
                             for (k = 0; k < nofe; k++)
@@ -973,7 +974,7 @@ namespace Torlalia
                         // 10.
                         nocap += 4;
                         break;
-                    case 23:
+                    case SAE_REF_MC:
                         for (k = 0; k < nomc; k++)
                         {
                             tvalve[k].vnum = mcvalve[k].vnum;
@@ -998,7 +999,7 @@ namespace Torlalia
                         }
                         nocap = nomc + 4;
                         break;
-                    case 25:
+                    case FLG:
                         for (k = 0; k < noph; k++)
                         {
                             tvalve[k].vnum = phvalve[k].vnum[indv];
@@ -1009,7 +1010,7 @@ namespace Torlalia
                             tvalve[k].csize[0] = phvalve[k].insize;
                             tvalve[k].csize[1] = phvalve[k].outsize;
                         }
-                        // Case 25 lists every entry of the PH, M, KV and W families in that order
+                        // Case FLG lists every entry of the PH, M, KV and W families in that order
                         // with nothing skipped, so nocap is just their sum. For example, noph = 2,
                         // nom = 3, nokv = 4, now = 1 gives 10 rows.
                         for (kk = 0; kk < nom; k++, kk++) //EM
