@@ -385,7 +385,7 @@ namespace Torlalia
             } 
             else
             {
-                while ((tod717[indtube].tid < tbid) && indtube < maxtod717-2)
+                while ((tod717[indtube].tid < tbid) && indtube < maxtod717-1)
                 {
                     indtube++;
                 }

@@ -1230,14 +1230,15 @@ namespace Torlalia
 
 		/// <summary>
 		/// With '?' in hpcstr, this scans valves of the type in table order and stops at the first
-		/// acceptable one, or at the last index if none qualifies. Otherwise it evaluates the
-		/// user's range ind1hpc..ind2hpc.
+		/// acceptable one, or at the last valve of the type rated if none qualifies. Otherwise it
+		/// evaluates the user's range ind1hpc..ind2hpc.
 		/// </summary>
 		private void hpccalc(char hpctype)
 		{
 			if (hpcstr[0] == '?' || (hpcstr.Length > 1 && hpcstr[1] == '?'))
 			{
 				int i;
+				int last = nohpc - 1;
 				for (i = 0; i < nohpc; i++)
 				{
 					if (hvalve[i].hpctype == hpctype)
@@ -1256,6 +1257,7 @@ namespace Torlalia
 											if (!floconHPCtype || hvalve[i].hpctype == 'H')
 											{
 												hpcdps[i] = hpcsolve(i);
+												last = i;
 												if (minambcalc(i))
 												{
 													break;
@@ -1268,9 +1270,9 @@ namespace Torlalia
 						}
 					}
 				}
-				// If nothing qualified, the loop ends at nohpc. The last valve is shown so that
-				// the index stays in range.
-				ind1hpc = ((i == nohpc) ? (i - 1) : i);
+				// If nothing qualified, the loop ends at nohpc, and the last valve of the type
+				// rated is shown.
+				ind1hpc = ((i == nohpc) ? last : i);
 				ind2hpc = ind1hpc;
 			}
 			else
@@ -2306,11 +2308,9 @@ namespace Torlalia
 					}
 				}
 			}
-			if (dbvstr[0] == '?' || (dbvstr.Length > 1 && dbvstr[1] == '?' && drtype) || dbvtype == 'S')
-			{
-				ind1dbv = last;
-				ind2dbv = ind1dbv;
-			}
+			// The valve rated: for '?' the one chosen, for a named size that size.
+			ind1dbv = last;
+			ind2dbv = ind1dbv;
 		}
 
 		public string dbvs(char dbvtype)
@@ -2651,11 +2651,9 @@ namespace Torlalia
 				else
 				{
 					int num2 = 0;
-					// This scan indexes pctdbv[i - 1], so the candidate it tests is one position
-					// before the counter.
-					for (int i = ind1dbv; i <= nopr; i++)
+					for (int i = ind1dbv; i <= ind2dbv; i++)
 					{
-						if (pctdbv[i - 1] >= 20 && pctdbv[i - 1] <= 100)
+						if (pctdbv[i] >= 20 && pctdbv[i] <= 100)
 						{
 							lbSelIndex = num2;
 							break;
@@ -2663,14 +2661,14 @@ namespace Torlalia
 						num2++;
 					}
 				}
-				if (flag)
+			}
+			if (flag)
+			{
+				ListBoxOut.Add("");
+				foreach (string text2 in Properties.Settings.Default.ERR_HILOW_TEXT)
 				{
-					ListBoxOut.Add("");
-					foreach (string text2 in Properties.Settings.Default.ERR_HILOW_TEXT)
-					{
-						s2 = PgmUtils.fmtstr(null, text2, 8, 0);
-						ListBoxOut.Add(s2);
-					}
+					s2 = PgmUtils.fmtstr(null, text2, 8, 0);
+					ListBoxOut.Add(s2);
 				}
 			}
 		}

@@ -1289,6 +1289,7 @@ namespace Torlalia
             if ((char.ToUpper(solstr[0]) == 'S') && (rpin.Refno != 717 && rpin.Refno != 20))
             {
                 svctype = true;
+                // A prefix alone leaves k empty, and an empty size is refused.
                 k = (solstr.Length > 1) ? solstr.Substring(1) : "";
             }
             else
@@ -1300,11 +1301,11 @@ namespace Torlalia
             {
                 // Secondary coolant input is matched against scoolvalve, but it uses the same
                 // start index logic as the solenoid list.
-                success = this.finp(out ind1sol, out ind2sol, k, solchkSecondary);
+                success = k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, solchkSecondary);
             }
             else
             {
-                success = this.finp(out ind1sol, out ind2sol, k, solchk);
+                success = k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, solchk);
             }
 
             return success;
@@ -1342,9 +1343,10 @@ namespace Torlalia
             if (char.ToUpper(solstr[0]) == 'D')
             {
                 ldrtype = false;
+                // A prefix alone leaves k empty, and an empty size is refused.
                 k = (solstr.Length > 1) ? solstr.Substring(1) : "";
 
-                return this.finp(out ind1sol, out ind2sol, k, ddrchk);
+                return k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, ddrchk);
             }
             else
             {
@@ -2434,6 +2436,9 @@ namespace Torlalia
                     case 9:
                         tok = "ME9S240-HP";
                         break;
+                    case 10:
+                        tok = "ME10S" + $"{solvalve[j].coilsize}" + "40-HP";
+                        break;
                     case 14:
                         tok = "ME14S250-HP";
                         break;
@@ -2445,6 +2450,9 @@ namespace Torlalia
                         break;
                     case 35:
                         tok = "ME35S190-HP";
+                        break;
+                    case 43:
+                        tok = "E43-HP";
                         break;
                     default:
                         tok = string.Empty;

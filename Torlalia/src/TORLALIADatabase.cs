@@ -130,13 +130,14 @@ namespace Torlalia
                     // Only the bytes from the marker onward are written, so any header ahead of
                     // the JPEG never reaches Image.FromStream.
                     ms.Write(b1, x, b1.Length - x);
+                    // The image reads from ms for as long as it lives, so ms stays open.
                     e.Value = Image.FromStream(ms);
                 }
                 else
                 {
                     e.Value = new Bitmap(300, 300); //blank output
+                    ms.Close();
                 }
-                ms.Close();
             }
             else
             {

@@ -133,6 +133,17 @@ namespace Torlalia.Tests
 			Assert.Equal(-1, d.lbSelIndex);
 		}
 
+		// A service (S) or SAE (D) prefix with no size after it is refused, as a size not listed is.
+		[Fact]
+		public void SolenoidPrefixWithNoSizeIsRefused()
+		{
+			var d = Chain();
+			d.solstr = "S";
+			Assert.False(d.solinp(false));
+			d.solstr = "D";
+			Assert.False(d.dprinp());
+		}
+
 		[Theory]
 		[InlineData(4, "22")]
 		[InlineData(6, "22")]
@@ -208,21 +219,25 @@ namespace Torlalia.Tests
 			Assert.Equal(new[] { "LAC-5", "LAC-10" }, d.ListBoxOut.Cast<string>().Take(2).Select(l => l.Trim().Split(' ')[0]));
 		}
 
-		[Fact]
-		public void DbvmainSelectsABypassValve()
+		// A named size within the load limits is preselected, as a '?' pick is.
+		[Theory]
+		[InlineData("?")]
+		[InlineData("3")]
+		public void DbvmainSelectsABypassValve(string size)
 		{
 			var d = Chain();
 			d.initdbvs();
 			d.svar.te = d.ti_uc(26);
 			d.pctred = 50;
-			d.dbvstr = "?";
+			d.dbvstr = size;
 			d.lbSelIndex = 1;	// an earlier job's pick, past the one row listed here
 			Assert.True(d.dbvinp('A'));
 			d.dbvmain('A');
 			AssertRows(d, Resources.IDTAB_DBV_A);
 		}
 
-		// With no valve of the type under full load, '?' lists the largest one, over-loaded.
+		// With no valve of the type under full load, '?' lists the largest one, over-loaded, and
+		// the notes on such ratings under it.
 		[Fact]
 		public void DbvmainOverTheLargestValveListsItHigh()
 		{
@@ -235,6 +250,7 @@ namespace Torlalia.Tests
 			d.dbvmain('D');
 			Assert.StartsWith("DRHE-6 ", d.ListBoxOut[0].Trim());
 			Assert.Contains(Resources.ERR_HIGHF, d.ListBoxOut[0]);
+			Assert.Contains(Settings.Default.ERR_HILOW_TEXT[0].Trim(), d.ListBoxOut.Cast<string>().Select(l => l.Trim()));
 		}
 
 		[Fact]
@@ -247,6 +263,20 @@ namespace Torlalia.Tests
 			Assert.True(d.noninp());
 			d.distmain();
 			AssertRows(d, Resources.IDTAB_DIST);
+		}
+
+		// Ammonia's largest tube, the 1/8 pipe, is taken when the 5/16 tube is too small.
+		[Fact]
+		public void DistmainForAmmoniaReachesTheLargestTube()
+		{
+			var d = Chain("717");
+			d.scap = d.ei_uc(50);
+			d.nc = 4; d.tl = d.lis_uc(30);
+			d.todstr = "?"; d.nonstr = "?"; d.hhx = "N";
+			Assert.True(d.todinp());
+			Assert.True(d.noninp());
+			d.distmain();
+			Assert.StartsWith("1/8 ", d.ListBoxOut[0].Trim());
 		}
 
 		// A typed tube range with '?' nozzles picks a nozzle for each tube; a row picked takes the

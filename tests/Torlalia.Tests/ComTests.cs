@@ -85,6 +85,23 @@ namespace Torlalia.Tests
 			Assert.Equal("E6S140 [2.8 psi/103%] *High", o.LSolSelect("22", "40", "90", "E6", "5", "Y", "Y"));
 		}
 
+		// R-410A's solenoids carry their high-pressure names, as the screen lists them.
+		[Fact]
+		public void LiquidSolenoidSelectionForR410ANamesEachSize()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal("ME10S140-HP", o.LSolSelect("410A", "40", "90", "10", "5", "Y", "N"));
+			Assert.Equal("E43-HP", o.LSolSelect("410A", "40", "90", "43", "5", "Y", "N"));
+		}
+
+		// Past the largest head pressure control of the type, '?' names that valve, rated.
+		[Fact]
+		public void HeadPressureSelectionPastTheLargestValveNamesTheTypesLargest()
+		{
+			IJalnezaIDispatch o = new JalnezaObject();
+			Assert.Equal("LAC-10 [752 *High/undef psi]", o.HPCSelect("22", "40", "100", "90", "90", "20", "?", "300", "Y", "L"));
+		}
+
 		[Fact]
 		public void CrankCaseSelectionIsOnTheInterface()
 		{
