@@ -21,8 +21,8 @@ namespace Torlalia
 
             ind1=ind2=0;
             double rp1, rp2;
-            // Substring(0, 1) throws on an empty string, so s must hold at least one character.
-            if (s.Substring(0, 1)!="?"&&s.Substring(0, 1)!="\\")
+            // An empty string, such as a prefix with no size after it, finds no number and fails.
+            if (!s.StartsWith("?")&&!s.StartsWith("\\"))
             {
                 PgmUtils.inpchk(out rp1, out rp2, s);
                 // Zero counts as no number, so an entry of 0 fails.
@@ -66,7 +66,7 @@ namespace Torlalia
 
             ind1=ind2=0;
             string rp1, rp2;
-            if (s.Substring(0, 1)!="?"&&s.Substring(0, 1)!="\\")
+            if (!s.StartsWith("?")&&!s.StartsWith("\\"))
             {
                 PgmUtils.inpchk(out rp1, out rp2, s);
                 if (!(string.IsNullOrEmpty(rp1)))
@@ -108,7 +108,7 @@ namespace Torlalia
             double rp1=0, rp2=0;
             string rs1, rs2;
 
-            if (s.Substring(0, 1)!="?"&&s.Substring(0, 1)!="\\")
+            if (!s.StartsWith("?")&&!s.StartsWith("\\"))
             {
                 PgmUtils.inpchk(out rs1, out rs2, s);
                 if (!(string.IsNullOrEmpty(rs1)))

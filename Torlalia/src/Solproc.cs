@@ -1289,7 +1289,6 @@ namespace Torlalia
             if ((char.ToUpper(solstr[0]) == 'S') && (rpin.Refno != 717 && rpin.Refno != 20))
             {
                 svctype = true;
-                // A prefix alone leaves k empty, and an empty size is refused.
                 k = (solstr.Length > 1) ? solstr.Substring(1) : "";
             }
             else
@@ -1301,11 +1300,11 @@ namespace Torlalia
             {
                 // Secondary coolant input is matched against scoolvalve, but it uses the same
                 // start index logic as the solenoid list.
-                success = k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, solchkSecondary);
+                success = this.finp(out ind1sol, out ind2sol, k, solchkSecondary);
             }
             else
             {
-                success = k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, solchk);
+                success = this.finp(out ind1sol, out ind2sol, k, solchk);
             }
 
             return success;
@@ -1343,10 +1342,9 @@ namespace Torlalia
             if (char.ToUpper(solstr[0]) == 'D')
             {
                 ldrtype = false;
-                // A prefix alone leaves k empty, and an empty size is refused.
                 k = (solstr.Length > 1) ? solstr.Substring(1) : "";
 
-                return k.Length > 0 && this.finp(out ind1sol, out ind2sol, k, ddrchk);
+                return this.finp(out ind1sol, out ind2sol, k, ddrchk);
             }
             else
             {
